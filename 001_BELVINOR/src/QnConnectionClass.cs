@@ -338,9 +338,9 @@ namespace BELVINOR
 		{
 			if (mIsSimulation)
 			{
-				// In simulation, frames shorter than 7 bytes and frames with command 98, 96 or 22
-				// are not queued but still report success.
-				if (data.Length >= 7 && data[6] != 98 && data[6] != 96 && data[6] != 22)
+				// In simulation, frames shorter than 7 bytes are not queued but still report
+				// success.
+				if (data.Length >= 7)
 				{
 					send_simulation(data, data.Length);
 				}

@@ -867,7 +867,15 @@ namespace EVDANO
         DU400_64NF,
         HW_T2_40F,
         DU600_63NF, 
-        Num
+        Num,
+        isMIVEFEN_SMT_QIN = 37,
+        isMIVEFEN_SMT_NORTARA = 38,
+        isALRIZO_Platform = 39,
+        isNordeVelDMZ = 40,
+        isNordeVelDMZ_Place = 41,
+        isMIVEFEN_SMT_RALNORIX = 42,
+        isMIVEFEN_SMT_ZH = 43,
+        isMIVEFEN_SMT_NH = 44
     };
     public enum DgvMode
     {

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using LIB;
-using LMI_COM;
 
 namespace EVDANO
 {
