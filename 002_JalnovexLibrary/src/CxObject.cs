@@ -34,7 +34,7 @@ namespace Jalnovex.Library
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void DisposeIfNeeded(IDisposable disposableObject)
+        public static void DisposeIfNeeded(this IDisposable disposableObject)
         {
             if (disposableObject != null)
                 disposableObject.Dispose();

@@ -1,6 +1,5 @@
 using System.Reflection;
 using Jalnovex.Library.Logging;
-using Jalnovex.Library.Properties;
 using System.Linq;
 using Jalnovex.Library.Extensions;
 using System;

@@ -38,6 +38,22 @@ namespace Jalnovex.Library.Logging
 			:
 			this((string) null, startSpoolingThread)
 		{ }
+
+		/// <summary>
+		/// Initialize a new instance that spools to the log service named by the endpoint
+		/// configuration, "LogServerEndpoint" when it is null.
+		/// </summary>
+		public ClientLogSink(string endpointConfigurationName, bool startSpoolingThread)
+			:
+			this(new LogSinkProxy(endpointConfigurationName), startSpoolingThread)
+		{ }
+
+		private ClientLogSink(LogSinkProxy logSinkProxy, bool startSpoolingThread)
+			:
+			base(logSinkProxy, startSpoolingThread)
+		{
+			m_logSinkProxy = logSinkProxy;
+		}
 		#endregion
 
 		#region Protected Methods

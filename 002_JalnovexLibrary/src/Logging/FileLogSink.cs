@@ -1,6 +1,5 @@
 namespace Jalnovex.Library.Logging
 {
-   using CTX.SecsGem;
    using System;
    using System.Diagnostics.CodeAnalysis;
 

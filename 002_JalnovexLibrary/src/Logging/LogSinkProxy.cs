@@ -7,13 +7,13 @@ using System.Threading;
 using Jalnovex.Library;
 using Jalnovex.Library.Logging;
 
-namespace Jalnovex.Library.Logging
+namespace Jalnovex.Library.Services
 {
    /// <summary>
    /// Sends log messages to the central log service over a duplex channel and receives the
    /// service's enabled categories through the callback interface.
    /// </summary>
-   internal class ClientLogSink : ILogSink, ILogServerCallback, IDisposable
+   internal class LogSinkProxy : ILogSink, ILogServerCallback, IDisposable
    {
       #region Fields
 
@@ -32,12 +32,12 @@ namespace Jalnovex.Library.Logging
 
       #region Public
 
-      public ClientLogSink()
+      public LogSinkProxy()
          : this(null)
       {
       }
 
-      public ClientLogSink(string serviceEndpointName)
+      public LogSinkProxy(string serviceEndpointName)
       {
          // Every category counts as enabled until the service reports its own set on the first
          // connection.
@@ -155,6 +155,17 @@ namespace Jalnovex.Library.Logging
          {
             CxEventHandler.RemoveDelegate(ref _enabledCategoriesChanged, value);
          }
+      }
+
+      // ClientLogSink's EnabledCategoriesChanged hands its handlers on through these two.
+      public void AddEnabledCategoriesChangedHandler(EventHandler<EnabledCategoriesChangedEventArgs> handler)
+      {
+         EnabledCategoriesChanged += handler;
+      }
+
+      public void RemoveEnabledCategoriesChangedHandler(EventHandler<EnabledCategoriesChangedEventArgs> handler)
+      {
+         EnabledCategoriesChanged -= handler;
       }
 
       #endregion

@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Jalnovex.Library;
+using Jalnovex.Library.Logging;
+using Xunit;
+
+namespace Tests.Jalnovex.Library
+{
+    public class LoggingTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            Log.Sinks.Clear();
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static LogMessage Message(string text, DateTime utc)
+        {
+            return new LogMessage { Category = LogCategory.Information, UtcTimestamp = utc.ToFileTimeUtc(), ThreadId = "1",
+                SourceProcess = "tests", Source = "source", Type = "Information", Message = text };
+        }
+
+        [Fact]
+        public void LogReachesOnlySinksThatEnableTheCategory()
+        {
+            MemoryLogSink warnings = new MemoryLogSink { EnabledCategories = LogCategory.Warning | LogCategory.EntryExit };
+            MemoryLogSink debug = new MemoryLogSink { EnabledCategories = LogCategory.Debug };
+            Log.Sinks.Add(warnings);
+            Log.Sinks.Add(debug);
+
+            Assert.False(Log.IsCategoryEnabled(LogCategory.Error));
+            new LogSource("pump").WriteIfEnabled(LogCategory.Warning, "pressure {0}", 3);
+            Log.WriteIfEnabled(LogCategory.Error, "pump", "dropped");
+
+            LogMessage message = Assert.Single(warnings.FetchMessages());
+            Assert.Equal("pressure 3", message.Message);
+            Assert.Equal("pump", message.Source);
+            Assert.Equal(LogCategory.Warning, message.Category);
+            Assert.Empty(debug.GetMessages());
+
+            using (new LogEntryExit("pump", "Run"))
+            {
+            }
+            string[] lines = warnings.FetchMessages().Select(m => m.Message).ToArray();
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("TID " + Translation.CurrentThreadName() + " Entering Run", lines[0]);
+            Assert.Contains("Exiting Run after", lines[1]);
+        }
+
+        [Fact]
+        public void FileSinkWritesHeaderAndLinesAndRollsOverBySize()
+        {
+            using (FileLogSink sink = new FileLogSink(folder, null, "machine"))
+            {
+                sink.MaxFileSize = 1;
+                sink.EnabledCategories = LogCategory.Information;
+                DateTime first = new DateTime(2026, 3, 1, 8, 0, 0, DateTimeKind.Utc);
+                Assert.True(sink.Write(Message("first", first)));
+                Assert.True(sink.Write(Message("second", first.AddSeconds(1))));
+                Assert.False(sink.IsCategoryEnabled(LogCategory.Debug));
+            }
+
+            string[] files = Directory.GetFiles(folder, "machine.*.log").OrderBy(f => f).ToArray();
+            Assert.Equal(2, files.Length);
+            string[] lines = File.ReadAllLines(files[0]);
+            Assert.Equal("UtcTimestamp\tMicroseconds\tThreadId\tSourceProcess\tSource\tType\tMessage", lines[0]);
+            Assert.Equal(new[] { "000", "1", "tests", "source", "Information", "first" }, lines[1].Split('\t').Skip(1));
+            Assert.EndsWith("\tsecond", File.ReadAllLines(files[1])[1]);
+        }
+
+        [Fact]
+        public void MemoryAndListViewSinksKeepWhatTheyAreGiven()
+        {
+            MemoryLogSink memory = new MemoryLogSink { MaxSize = 10 };
+            memory.Write(new[] { Message("a", DateTime.UtcNow), Message("b", DateTime.UtcNow) });
+            Assert.Equal(new[] { "a", "b" }, memory.FetchMessages().Select(m => m.Message));
+            Assert.Equal(0, memory.Count);
+
+            using (ListView listView = new ListView())
+            {
+                ListViewLogSink sink = new ListViewLogSink { ListView = listView };
+                sink.Write(Message("shown", DateTime.UtcNow));
+                sink.EnabledCategories = LogCategory.Error;
+                sink.Write(Message("hidden", DateTime.UtcNow));
+                ListViewItem item = Assert.Single(listView.Items.Cast<ListViewItem>());
+                Assert.Equal("source", item.SubItems[1].Text);
+                Assert.Equal("shown", item.SubItems[3].Text);
+            }
+        }
+
+        [Fact]
+        public void SpoolingSinkDeliversOnItsOwnThread()
+        {
+            MemoryLogSink destination = new MemoryLogSink { MaxSize = 100 };
+            int deliveringThread = 0;
+            CountdownEvent delivered = new CountdownEvent(3);
+            destination.LiveLogMessages += (sender, e) =>
+            {
+                deliveringThread = Thread.CurrentThread.ManagedThreadId;
+                delivered.Signal(e.GetMessages().Length);
+            };
+            using (SpoolingLogSink sink = new SpoolingLogSink(destination))
+            {
+                sink.Write(Message("1", DateTime.UtcNow));
+                sink.Write(new[] { Message("2", DateTime.UtcNow), Message("3", DateTime.UtcNow) });
+                Assert.True(delivered.Wait(5000));
+            }
+            Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, deliveringThread);
+            Assert.Equal(new[] { "1", "2", "3" }, destination.GetMessages().Select(m => m.Message));
+        }
+    }
+}
