@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Threading;
 using BELVINOR;
 using EVDANO;
@@ -20,7 +21,8 @@ namespace Tests.BELVINOR
             HW.mRstConner = new[] { 0 };
             HW.mDeviceType = DeviceType.HW_6;
             HW.mSmtGenerationNo = 0;
-            link.DataReceived += (sender, data, com, fn) => frames.Add(data);
+            // The simulation reuses a frame's buffer for its next frame, so each is copied.
+            link.DataReceived += (sender, data, com, fn) => frames.Add((byte[])data.Clone());
             Assert.True(link.Open("SIMULATION", 115200));
         }
 
@@ -41,15 +43,13 @@ namespace Tests.BELVINOR
             return frame[low] | frame[low + 1] << 8 | high16 << 16;
         }
 
-        // Frames as SendData queues them, read once the simulated worker has stopped.
-        private byte[] Queued(Func<QnConnectionClass, bool> send)
+        // Frames as SendData queues them for the simulated controller, on a link whose worker
+        // never runs.
+        private static byte[] Queued(Func<QnConnectionClass, bool> send)
         {
-            link.Close();
-            Thread.Sleep(20);
-            Assert.True(send(link));
-            byte[] queued = link.QUEUE_CMD.ToArray();
-            link.QUEUE_CMD.Clear();
-            return queued;
+            QnConnectionClass idle = new QnConnectionClass(0, true) { QUEUE_CMD = new Queue<byte>(), mutex_queue = new Mutex() };
+            Assert.True(send(idle));
+            return idle.QUEUE_CMD.ToArray();
         }
 
         [Fact]

@@ -58,22 +58,32 @@ namespace Tests.Jalnovex.Library
         [Fact]
         public void FileSinkWritesHeaderAndLinesAndRollsOverBySize()
         {
+            string longText = new string('x', 300);
             using (FileLogSink sink = new FileLogSink(folder, null, "machine"))
             {
-                sink.MaxFileSize = 1;
+                sink.MaxFileSize = 250;
                 sink.EnabledCategories = LogCategory.Information;
                 DateTime first = new DateTime(2026, 3, 1, 8, 0, 0, DateTimeKind.Utc);
-                Assert.True(sink.Write(Message("first", first)));
+                Assert.True(sink.Write(Message(longText, first)));
                 Assert.True(sink.Write(Message("second", first.AddSeconds(1))));
                 Assert.False(sink.IsCategoryEnabled(LogCategory.Debug));
-            }
 
-            string[] files = Directory.GetFiles(folder, "machine.*.log").OrderBy(f => f).ToArray();
-            Assert.Equal(2, files.Length);
-            string[] lines = File.ReadAllLines(files[0]);
-            Assert.Equal("UtcTimestamp\tMicroseconds\tThreadId\tSourceProcess\tSource\tType\tMessage", lines[0]);
-            Assert.Equal(new[] { "000", "1", "tests", "source", "Information", "first" }, lines[1].Split('\t').Skip(1));
-            Assert.EndsWith("\tsecond", File.ReadAllLines(files[1])[1]);
+                // The first file passed the size limit and was closed; opening the second hands
+                // it to the clean-up, which gzips it and then deletes it. The second stays open.
+                string[] closed = new string[0];
+                for (int i = 0; i < 100 && (closed.Length == 0 || Directory.GetFiles(folder, "machine.*.log").Length > 1); i++)
+                {
+                    Thread.Sleep(50);
+                    closed = Directory.GetFiles(folder, "machine.*.log.gz");
+                }
+                string gzipped = Assert.Single(closed);
+                CxFile.Uncompress(gzipped, gzipped + ".txt");
+                string[] lines = File.ReadAllLines(gzipped + ".txt");
+                Assert.Equal("UtcTimestamp\tMicroseconds\tThreadId\tSourceProcess\tSource\tType\tMessage", lines[0]);
+                Assert.Equal(new[] { "000", "1", "tests", "source", "Information", longText }, lines[1].Split('\t').Skip(1));
+                string open = Assert.Single(Directory.GetFiles(folder, "machine.*.log"));
+                Assert.EndsWith("\tsecond", CxFile.ReadAllLines(open, FileShare.ReadWrite)[1]);
+            }
         }
 
         [Fact]
