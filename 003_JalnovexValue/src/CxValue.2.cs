@@ -106,11 +106,11 @@ namespace Jalnovex.Value
             if (Value != null && maxElementLength > 0 && Value.Length > maxElementLength)
             {
                 // The element name depends on the format: "W" for Standard, "MBC" otherwise.
-                xml.WriteElementString(xmlFormat == XmlFormatType.Standard ? "W" : "MBC", Value.Substring(0, (int)maxElementLength) + "?");
+                xml.WriteElementString(xmlFormat == XmlFormatType.Jalnovex ? "W" : "MBC", Value.Substring(0, (int)maxElementLength) + "?");
             }
             else
             {
-                xml.WriteElementString(xmlFormat == XmlFormatType.Standard ? "W" : "MBC", Value);
+                xml.WriteElementString(xmlFormat == XmlFormatType.Jalnovex ? "W" : "MBC", Value);
             }
         }
 
@@ -228,11 +228,11 @@ namespace Jalnovex.Value
             {
                 // The element name is "A" for Standard and "ASC" otherwise, and cut text ends with
                 // "?".
-                xml.WriteElementString(xmlFormat == XmlFormatType.Standard ? "A" : "ASC", m_value.Substring(0, (int)maxElementLength) + "?");
+                xml.WriteElementString(xmlFormat == XmlFormatType.Jalnovex ? "A" : "ASC", m_value.Substring(0, (int)maxElementLength) + "?");
             }
             else
             {
-                xml.WriteElementString(xmlFormat == XmlFormatType.Standard ? "A" : "ASC", m_value);
+                xml.WriteElementString(xmlFormat == XmlFormatType.Jalnovex ? "A" : "ASC", m_value);
             }
         }
 

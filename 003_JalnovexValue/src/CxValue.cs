@@ -316,7 +316,7 @@ namespace Jalnovex.Value
 
             if (arrayElementType == typeof(String))
             {
-               var list = new LValue();
+               var list = new LValue(new List<CxValue>());
                foreach (string val in (string[])value)
                {
                   list.Value.Add(new AValue(val));
@@ -343,7 +343,7 @@ namespace Jalnovex.Value
             object[] valueObj = value as object[];
             if (valueObj != null)
             {
-               var list = new LValue();
+               var list = new LValue(new List<CxValue>());
                foreach (object obj in valueObj)
                {
                   CxValue val = Create(obj);
@@ -421,7 +421,7 @@ namespace Jalnovex.Value
             // Any other enumerable becomes a list.
             if (value is System.Collections.IEnumerable)
             {
-               var list = new LValue();
+               var list = new LValue(new List<CxValue>());
                var collection = value as System.Collections.IEnumerable;
                foreach (var v in collection)
                {
@@ -1640,6 +1640,26 @@ namespace Jalnovex.Value
          CopyToNString(sb, size, elementSize);
       }
 
+
+      /// <summary>
+      /// Appends str when it fits in strSize and in what is left of size. If it does not fit, a
+      /// truncated str is cut and marked with TruncatedCharacter; otherwise nothing is appended.
+      /// Returns false once no more text may follow.
+      /// </summary>
+      protected static bool AppendPostfix(StringBuilder sb, string str, int size, int strSize, bool truncate = true)
+      {
+         if (truncate)
+         {
+            return AppendPostfix(sb, str, size, strSize, TruncatedCharacter[0], true);
+         }
+         // More text follows an element that may not be cut, so it must leave room for it.
+         if (str.Length < strSize && sb.Length + str.Length < size)
+         {
+            sb.Append(str);
+            return true;
+         }
+         return false;
+      }
 
       protected static bool AppendPostfix(StringBuilder sb, string str, int size, int strSize, char p)
       {

@@ -283,7 +283,7 @@ namespace Jalnovex.Value
         /// <param name="maxElementLength">The maximum number of bytes that can be written for this CxValue.</param>
         protected internal override void CopyToXml(XmlWriter xml, XmlFormatType xmlFormat, UInt32 maxElementLength = 0)
         {
-            String name = (xmlFormat == XmlFormatType.C) ? "L" : "LST";
+            String name = (xmlFormat == XmlFormatType.Jalnovex) ? "L" : "LST";
             var m_L = m_value;
             if (m_L == null || m_L.Count == 0)
             {

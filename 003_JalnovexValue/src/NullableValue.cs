@@ -261,12 +261,12 @@ namespace Jalnovex.Value
         }
 
         /// <summary>
-        /// Session format names the element by TypeString, and the other format by SMNTypeString. A
+        /// The Jalnovex format names the element by TypeString, and the SMN format by SMNTypeString. A
         /// nonzero maxElementLength caps how many array elements are written.
         /// </summary>
         protected internal override void CopyToXml(XmlWriter xml, XmlFormatType xmlFormat, uint maxElementLength = 0)
         {
-            string type = (xmlFormat == XmlFormatType.Session) ? TypeString : SMNTypeString;
+            string type = (xmlFormat == XmlFormatType.Jalnovex) ? TypeString : SMNTypeString;
             if (!HasValue)
             {
                 xml.WriteElementString(type, null);

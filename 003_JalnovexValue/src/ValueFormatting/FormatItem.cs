@@ -73,7 +73,7 @@ namespace ValueFormatting
         /// </summary>
         internal Boolean Verify(Jalnovex.Value.CxValue value, Dictionary<String, Int64> arraySizes, List<Jalnovex.Value.ErrorDescription> errorList)
         {
-            if (value.ValueType == Jalnovex.Value.CxValueType.Uninitialized)
+            if (value.ValueType == Jalnovex.Value.CxValueType.valueAny)
             {
                 if (errorList != null) errorList.Add(new Jalnovex.Value.ErrorDescription(ItemAlias, null, "Got an uninitialized value object"));
                 return false;
