@@ -1087,15 +1087,15 @@ namespace Jalnovex.Library.Logging
 					{ 
 						ValidateArray(types, "types");
 						ValidateArray(sources, "sources");
-						// A null or empty select becomes "message". The value is not used further
-						// in building this SQL.
+						// A null or empty select becomes "message", the column the statement
+						// returns.
 						if (string.IsNullOrEmpty(select))
 						{
 							select = "message";
 						}
 
 						StringBuilder sqlCommand = new StringBuilder();
-						sqlCommand.AppendFormat("SELECT * FROM {0} ", mDatabaseTable);
+						sqlCommand.AppendFormat("SELECT {0} FROM {1} ", select, mDatabaseTable);
 						switch (mDriverType)
 						{
 							case eDriverType.SQLServerODBC:
