@@ -1353,7 +1353,7 @@ namespace Jalnovex.Value
             case CxValueType.UInt32:
                return ((U4Value)val).Value;
             case CxValueType.UInt64:
-               return (Int64)((U8Value)val).Value;
+               return ((U8Value)val).Value;
             case CxValueType.Boolean:
                return Convert.ToBoolean(((BoValue)val).Value) ? 1 : 0;
             case CxValueType.Binary:

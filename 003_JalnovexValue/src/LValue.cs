@@ -62,7 +62,8 @@ namespace Jalnovex.Value
 		{
 			get
 			{
-				return m_value ?? (m_value = new CxImmutableList<CxValue>());
+				// A list made late takes this value's read-only state.
+				return m_value ?? (m_value = new CxImmutableList<CxValue> { ReadOnly = ReadOnly });
 			}
 		}
 

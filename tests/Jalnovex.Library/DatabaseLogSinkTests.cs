@@ -120,6 +120,7 @@ namespace Tests.Jalnovex.Library
 
             Assert.Equal(new[] { "nozzle 3 blocked" }, sink.QueryData(new[] { "Warning" }, null, null, null, 0, 0));
             Assert.Equal(new[] { "feeder", "feeder" }, sink.QueryData(null, null, "slot%", "source", 0, 0));
+            Assert.Equal(new[] { (now + 10).ToString() }, sink.QueryData(new[] { "Warning" }, null, null, "timestamp", 0, 0));
             Assert.Equal(new[] { "Information", "Warning" }, sink.QueryTypes().OrderBy(t => t));
             Assert.Equal(new[] { "feeder", "nozzle" }, sink.QuerySources().OrderBy(t => t));
             long begin, end;

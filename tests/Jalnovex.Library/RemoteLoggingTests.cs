@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Jalnovex.Library.Logging;
@@ -40,7 +41,7 @@ namespace Tests.Jalnovex.Library
 
         private static void Exchange()
         {
-            MemoryLogSink received = new MemoryLogSink { MaxSize = 100 };
+            MemoryLogSink received = new MemoryLogSink { MaxSize = 400 };
             Log.Sinks.Add(received);
             using (LogServer server = new LogServer())
             {
@@ -66,6 +67,14 @@ namespace Tests.Jalnovex.Library
                     Assert.True(changed.WaitOne(10000));
                     Assert.Equal(LogCategory.Error | LogCategory.Warning, pushed);
                     Assert.False(client.IsCategoryEnabled(LogCategory.Debug));
+
+                    // Dispose sends what is still spooled before it lets the service go.
+                    for (int i = 0; i < 300; i++)
+                    {
+                        client.Write(new LogMessage { Category = LogCategory.Warning, Message = "line " + i });
+                    }
+                    client.Dispose();
+                    Assert.Equal(300, received.GetMessages().Count(m => m.Message.StartsWith("line ")));
                 }
             }
         }

@@ -21,6 +21,7 @@ namespace Tests.Jalnovex.Value
             Assert.Equal(new short[] { 1, 2 }, Assert.IsType<I2Value>(CxValue.Create(new short[] { 1, 2 })).ArrayValue);
             Assert.Equal(2.5, CxValue.GetValueDouble(CxValue.Create(2.5)));
             Assert.Equal(-3L, CxValue.GetValueInt(CxValue.Create(-3)));
+            Assert.Equal(18000000000000000000.0, CxValue.GetValueDouble(new U8Value(18000000000000000000)));
 
             LValue names = Assert.IsType<LValue>(CxValue.Create(new[] { "front", "back" }));
             Assert.True(names.HasValue);
@@ -40,6 +41,10 @@ namespace Tests.Jalnovex.Value
             Assert.Throws<InvalidOperationException>(() => copy.ReadOnly = false);
             numbers.Value.Add(new I4Value(6));
             Assert.Equal(3, numbers.Value.Count);
+
+            LValue empty = (LValue)CxValue.CreateFromString("L");
+            empty.ReadOnly = true;
+            Assert.Throws<InvalidOperationException>(() => empty.Value.Add(new U1Value(1)));
         }
 
         [Fact]

@@ -65,11 +65,17 @@ namespace Jalnovex.Library.Logging
 		{
 			try
 			{
+				// The base class drains the buffer through the proxy before it stops the
+				// spooling thread.
+				base.Dispose(disposing);
+			}
+
+			finally
+			{
 				// check if explicit disposal.
 				if (disposing)
 				{
-					// The proxy is released before the base class stops the spooling thread, so
-					// messages still draining may fail to reach the service.
+					// The proxy is released only after the spooled messages were sent.
 					if (m_logSinkProxy != null)
 					{
 						// clean up proxy.
@@ -77,13 +83,6 @@ namespace Jalnovex.Library.Logging
 						m_logSinkProxy = null;
 					}
 				}
-			}
-
-			finally
-			{
-				// Runs even if releasing the proxy throws, so the spooling thread is still
-				// stopped.
-				base.Dispose(disposing);
 			}
 		}
 		#endregion

@@ -518,19 +518,19 @@ namespace Jalnovex.Library.Logging
 			// The connect thread uses en-US formatting, so any numbers it formats into SQL are not
 			// affected by the host culture.
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-			WaitHandle[] waitHandles = new WaitHandle[] { ConnectSignal, mDisposeSignal };
+			WaitHandle[] waitHandles = new WaitHandle[] { mDisposeSignal, ConnectSignal };
 			bool halt = false;
 			while (!halt)
 			{
 				try
 				{
-					// Index 0 is the connect request and index 1 is dispose. WaitAny returns the
-					// lowest signalled index, so while ConnectSignal stays set, a pending dispose
-					// is not seen.
+					// Index 0 is dispose and index 1 is the connect request. WaitAny returns the
+					// lowest signalled index, so a pending dispose is seen even while
+					// ConnectSignal stays set.
 					int whichHandle = System.Threading.WaitHandle.WaitAny(waitHandles);
 					switch (whichHandle)
 					{
-						case 0:
+						case 1:
 							Open();
 							// After a failed Open the signal stays set, so the loop retries every
 							// 100 ms until a connection is established.
@@ -545,7 +545,7 @@ namespace Jalnovex.Library.Logging
 								ConnectSignal.Reset();
 							}
 							break;
-						case 1:
+						case 0:
 							halt = true;
 							break;
 						default:
@@ -621,7 +621,7 @@ namespace Jalnovex.Library.Logging
 						{
 							exe.GetType();
 							// If the table exists but the probe failed for another reason, the
-							// CREATE also throws. Only an OdbcException is caught below.
+							// CREATE also throws. Only a DbException is caught below.
 							testcommand.CommandText = SpecifiedDDIDatabaseTableDDL();
 							testcommand.ExecuteNonQuery();
 						}
@@ -654,7 +654,7 @@ namespace Jalnovex.Library.Logging
 						}
 
 					}
-					catch (OdbcException ex)
+					catch (DbException ex)
 					{
 						Log.WriteExceptionCatch(mLogSource, ex);
 					}
@@ -1205,8 +1205,8 @@ namespace Jalnovex.Library.Logging
 								List<String> retVal = new List<String>();
 								while (results.Read())
 								{
-									// Only the first column is returned, and it is cast to string.
-									retVal.Add((string)results[0]);
+									// Only the first column is returned, as invariant text.
+									retVal.Add(Convert.ToString(results[0], CultureInfo.InvariantCulture));
 								}
 								Log.WriteIfEnabled(LogCategory.Debug, mLogSource, "Returning {0} strings", retVal.Count);
 								return retVal.ToArray();
