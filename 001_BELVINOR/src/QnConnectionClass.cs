@@ -1687,7 +1687,9 @@ namespace BELVINOR
 
 		private void clear_simulation()
 		{
+			mutex_queue.WaitOne();
 			QUEUE_CMD.Clear();
+			mutex_queue.ReleaseMutex();
 		}
 
 		private void send_simulation(byte[] data, int data_len)
@@ -1728,6 +1730,12 @@ namespace BELVINOR
 				// Each 7-byte frame is taken under the mutex, so a frame is never split with a
 				// concurrent enqueue.
 				mutex_queue.WaitOne();
+				// A clear may have emptied the queue since the count was checked.
+				if (QUEUE_CMD.Count < 7)
+				{
+					mutex_queue.ReleaseMutex();
+					break;
+				}
 				for (int i = 0; i < 7; i++)
 				{
 					array[i] = QUEUE_CMD.Dequeue();

@@ -79,10 +79,12 @@ namespace Jalnovex.Library
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void StoreDesktopBounds(Form form, string registryKeyName)
         {
-            Registry.SetValue(registryKeyName, "Bounds.X", form.DesktopBounds.X < 0 ? 0 : form.DesktopBounds.X);
-            Registry.SetValue(registryKeyName, "Bounds.Y", form.DesktopBounds.Y < 0 ? 0 : form.DesktopBounds.Y);
-            Registry.SetValue(registryKeyName, "Bounds.Width", form.DesktopBounds.Width);
-            Registry.SetValue(registryKeyName, "Bounds.Height", form.DesktopBounds.Height);
+            // A minimized or maximized form stores the bounds it returns to when restored.
+            Rectangle bounds = form.WindowState == FormWindowState.Normal ? form.DesktopBounds : form.RestoreBounds;
+            Registry.SetValue(registryKeyName, "Bounds.X", bounds.X < 0 ? 0 : bounds.X);
+            Registry.SetValue(registryKeyName, "Bounds.Y", bounds.Y < 0 ? 0 : bounds.Y);
+            Registry.SetValue(registryKeyName, "Bounds.Width", bounds.Width);
+            Registry.SetValue(registryKeyName, "Bounds.Height", bounds.Height);
             // State is stored as int so RestoreDesktopBounds can cast it back to FormWindowState.
             Registry.SetValue(registryKeyName, "State", (int) form.WindowState);
         }

@@ -63,14 +63,14 @@ namespace Jalnovex.Library
         [MethodImpl(MethodImplOptions.NoInlining)]
         void btOk_Click(object sender, EventArgs e)
         {
-            // The empty check runs first, so an empty entry allowed by canBeNull still has to pass
-            // the type conversion below when a type is given.
+            // The empty check runs first; an empty entry allowed by canBeNull skips the type
+            // conversion below.
             if (!_canBeNull && String.IsNullOrEmpty(textBoxData.Text))
             {
                 MessageBox.Show("Please enter a value.");
                 return;
             }
-            if (_type != null)
+            if (_type != null && !String.IsNullOrEmpty(textBoxData.Text))
             {
                 try
                 {

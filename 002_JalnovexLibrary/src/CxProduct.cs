@@ -25,9 +25,11 @@ namespace Jalnovex.Library
                 // holds the quoted path to the executable.
                 RegistryKey kServiceInfo = kClassesRoot.OpenSubKey("CxCIMPortalSvc.CxCPService\\CLSID");
                 string serviceClsid = (string)kServiceInfo.GetValue("");
+                kServiceInfo.Close();
 
                 kServiceInfo = kClassesRoot.OpenSubKey(string.Format(@"CLSID\{0}\LocalServer32", serviceClsid));
                 string pathWithExecutableString = (string)kServiceInfo.GetValue("");
+                kServiceInfo.Close();
                 // The quotes are removed so Path.GetDirectoryName can parse the path.
                 pathWithExecutableString = pathWithExecutableString.Replace(@"""", @"");
 

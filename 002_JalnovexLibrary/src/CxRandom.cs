@@ -49,9 +49,9 @@ namespace Jalnovex.Library
             if (maxLength < minLength)
                 throw new ArgumentException("maxLength must be minLength or greater");
 
-            // Random.Next excludes its upper bound, so the length lies in [minLength, maxLength -
-            // 1], or equals minLength when the two are equal.
-            int length = r.Next(minLength, maxLength);
+            // Random.Next excludes its upper bound, so one is added to let the length reach
+            // maxLength.
+            int length = r.Next(minLength, maxLength + 1);
 
             if (length == 0)
                 return string.Empty;
@@ -66,14 +66,13 @@ namespace Jalnovex.Library
 
             for (int i = 0; i < length; ++i)
             {
-                // The upper bound is exclusive, so only the first three ranges (upper case, lower
-                // case and underscore) are ever picked, never the dot entry.
-                int index = r.Next(0, 3);
+                // The upper bound is exclusive, so every range can be picked.
+                int index = r.Next(0, characters.Count);
                 char min = characters[index].Key;
                 char max = characters[index].Value;
-                // The upper bound is exclusive here too, so 'Z' and 'z' never appear, and the
-                // single-character range '_' to '_' yields '_' because Next(n, n) returns n.
-                builder.Append((char)r.Next(min, max));                
+                // The upper bound is exclusive here too, so one is added to let 'Z' and 'z'
+                // appear; the single-character range '_' to '_' yields '_'.
+                builder.Append((char)r.Next(min, max + 1));                
             }
 
             return builder.ToString();

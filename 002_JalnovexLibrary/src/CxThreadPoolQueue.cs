@@ -99,7 +99,18 @@ namespace Jalnovex.Library
         {
             lock (this)
             {
-                _queue.Clear();
+                // An item that a worker is running stays at the head, because the worker removes
+                // the head once the item completes.
+                if (_isProcessing && _queue.Count > 0)
+                {
+                    CxActionItem running = _queue.Peek();
+                    _queue.Clear();
+                    _queue.Enqueue(running);
+                }
+                else
+                {
+                    _queue.Clear();
+                }
             }
         }
 
@@ -127,9 +138,9 @@ namespace Jalnovex.Library
             {
                 _queue.Enqueue(new CxActionItem(action, arg));
 
-                // A worker is scheduled only when the queue goes from empty to one item; later
-                // items are picked up by the worker already draining it.
-                if (_queue.Count == 1 && _autoProcess)
+                // A worker is scheduled whenever none is draining the queue; later items are
+                // picked up by the worker already draining it.
+                if (!_isProcessing && _autoProcess)
                 {
                     ThreadPool.QueueUserWorkItem(ProcessQueuedActionItems);
                 }
@@ -175,7 +186,7 @@ namespace Jalnovex.Library
                     if (_queue.Count < 1)
                     {
                         // The flag is cleared under the same lock that empties the check, so an
-                        // enqueue that follows will see Count == 1 and schedule a new worker.
+                        // enqueue that follows will see it cleared and schedule a new worker.
                         _isProcessing = false;
                         break;
                     }

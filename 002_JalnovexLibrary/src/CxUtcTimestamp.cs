@@ -21,6 +21,11 @@ namespace Jalnovex.Library
         private static volatile bool _resolutionTimerStarted = false;
 
         /// <summary>
+        /// The Timer Resolution Thread last started
+        /// </summary>
+        private static Thread _fileTimeThread;
+
+        /// <summary>
         /// Frequency of the Stopwatch in ticks per second
         /// </summary>
         private static long _stopwatchFrequency;
@@ -132,13 +137,19 @@ namespace Jalnovex.Library
                     return;
                 }
 
+                // A thread stopped by Shutdown is let finish first, so two never run at once.
+                if (_fileTimeThread != null)
+                {
+                    _fileTimeThread.Join();
+                }
+
                 _resolutionTimerStarted = true;
+
+                // A background thread so it does not keep the process alive at exit.
+                _fileTimeThread = new Thread(FileTimeThreadLoop) { Priority = ThreadPriority.Highest, IsBackground = true };
+
+                _fileTimeThread.Start();
             }
-
-            // A background thread so it does not keep the process alive at exit.
-            Thread fileTimeThread = new Thread(FileTimeThreadLoop) { Priority = ThreadPriority.Highest, IsBackground = true };
-
-            fileTimeThread.Start();
         }
 
         /// <summary>

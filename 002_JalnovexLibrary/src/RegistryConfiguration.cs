@@ -34,7 +34,7 @@ namespace Jalnovex.Library
 			if(!this.baseRegistryKey.GetSubKeyNames().Contains(configurationName))
 			{
 				//if it doesn't, then make one
-				this.baseRegistryKey.CreateSubKey(configurationName);
+				this.baseRegistryKey.CreateSubKey(configurationName).Close();
 			}
 			// The child key is opened writable so that SetValue on the sub-configuration works.
 			return new RegistryConfiguration(this.baseRegistryKey.OpenSubKey(configurationName, true));

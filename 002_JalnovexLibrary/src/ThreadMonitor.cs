@@ -44,10 +44,14 @@ namespace Jalnovex.Library
 					   // The increment happens on the new thread when it starts, not when Create
 					   // is called.
 					   Interlocked.Increment(ref _threadCount);
-					   start();
-					   // Without a finally, an exception thrown by start skips the decrement and
-					   // the count stays raised.
-					   Interlocked.Decrement(ref _threadCount);
+					   try
+					   {
+						   start();
+					   }
+					   finally
+					   {
+						   Interlocked.Decrement(ref _threadCount);
+					   }
 				   };
 			return wrappedStart;
 		}
@@ -64,8 +68,14 @@ namespace Jalnovex.Library
 				// Same counting as the ThreadStart form, with the parameter passed straight to the
 				// wrapped start.
 				Interlocked.Increment( ref _threadCount );
-				start(parm);
-				Interlocked.Decrement(ref _threadCount);
+				try
+				{
+					start(parm);
+				}
+				finally
+				{
+					Interlocked.Decrement(ref _threadCount);
+				}
 			};
 			return wrappedStart;
 		}

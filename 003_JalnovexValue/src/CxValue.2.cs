@@ -46,11 +46,11 @@ namespace Jalnovex.Value
             else
             {
                 // The length prefix counts two per character, so "AB" is written as 4, followed by
-                // the characters one by one.
+                // the characters one by one, two bytes each whatever the writer's encoding.
                 bw.Write(value.Length * 2);
                 for (int i = 0; i < value.Length; i++)
                 {
-                    bw.Write(value[i]);
+                    bw.Write((ushort)value[i]);
                 }
             }
         }
@@ -182,11 +182,11 @@ namespace Jalnovex.Value
             else
             {
                 // Unlike the wide string, the length prefix here is the character count, so "AB"
-                // is written as 2.
+                // is written as 2, followed by one byte per character.
                 bw.Write(value.Length);
                 for (int i = 0; i < value.Length; i++)
                 {
-                    bw.Write(value[i]);
+                    bw.Write((byte)value[i]);
                 }
             }
         }

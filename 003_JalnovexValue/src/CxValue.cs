@@ -544,9 +544,9 @@ namespace Jalnovex.Value
                }
             }
 
-            // The reader was built with Encoding.Unicode. Ansi strings are therefore decoded as
-            // UTF-16 as well, and ll is the char count after the halving above.
-            char[] chars = br.ReadChars(ll);
+            // The reader was built with Encoding.Unicode, so wide strings are read as UTF-16 with
+            // ll the char count after the halving above; Ansi strings take one byte per char.
+            char[] chars = type == CxValueType.AnsiString ? Array.ConvertAll(br.ReadBytes(ll), b => (char)b) : br.ReadChars(ll);
 
             if (type == CxValueType.AnsiString)
             {
@@ -916,7 +916,7 @@ namespace Jalnovex.Value
                   // Each list item must be wrapped in braces. Anything other than separators
                   // before the next '{', or after the last item, is an error.
                   int begin = str.IndexOf('{', next, length - next);
-                  if (begin == -1)
+                  if (begin != next)
                   {
                      // not more items
                      if (length - next <= 0)
@@ -925,7 +925,7 @@ namespace Jalnovex.Value
                      }
 
                      throw new ArgumentException(String.Format(
-                         "List value at {0} has unexpected chars at the end, index {1}",
+                         "List value at {0} has unexpected chars at index {1}",
                          startTypeStr, next));
                   }
 
@@ -1723,7 +1723,9 @@ namespace Jalnovex.Value
       /// </summary>
       public virtual object Clone()
       {
-         return new CxValue();
+         CxValue clone = new CxValue();
+         clone.SetUninitialized(m_isNull);
+         return clone;
       }
 
       /// <summary>
@@ -1759,11 +1761,10 @@ namespace Jalnovex.Value
       public override int GetHashCode()
       {
          var hashCode = new CxHashCodeBuilder();
-         // The type name is hashed rather than the enum number, together with the array and null
-         // flags. Equal values must agree on all three.
+         // The type name is hashed rather than the enum number, together with the array flag.
+         // The null flag is left out, because Equals does not compare it.
          hashCode.Add(m_valueType.ToString());
          hashCode.Add(m_isArray);
-         hashCode.Add(m_isNull);
          return hashCode.ToHashCode();
       }
       #endregion

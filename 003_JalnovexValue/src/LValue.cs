@@ -340,9 +340,9 @@ namespace Jalnovex.Value
 		public override int GetHashCode()
 		{
 			// Count and elements are mixed into the hash in order, matching Equals, which compares
-			// elements position by position.
+			// elements position by position and takes a missing list as empty.
 			CxHashCodeBuilder builder = new CxHashCodeBuilder((UInt32)base.GetHashCode());
-			if (m_value != null)
+			if (m_value != null && m_value.Count > 0)
 			{
 				builder.Add(m_value.Count);
 				foreach (CxValue current in m_value)

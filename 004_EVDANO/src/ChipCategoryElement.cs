@@ -436,6 +436,7 @@ namespace EVDANO
             this.Visualtype = elm.Visualtype;
             this.Looptype = elm.Looptype;
             this.Is_VisualPricise = elm.Is_VisualPricise;
+            this.IsPricise = elm.IsPricise;
        
             this.isLowSpeed = elm.isLowSpeed;
             this.height = elm.height;
@@ -457,6 +458,11 @@ namespace EVDANO
             //贴装参数  
      
             scan_r = elm.scan_r;
+            threshold = elm.threshold;
+            is_collect = elm.is_collect;
+            collectdelta = elm.collectdelta;
+            pik_h_offset = elm.pik_h_offset;
+            mnt_h_offset = elm.mnt_h_offset;
             zup_speed = elm.zup_speed;
             zdown_speed = elm.zdown_speed;
       

@@ -238,6 +238,24 @@ namespace EVDANO
             this.mIsSpecialPikFailNum = elm.mIsSpecialPikFailNum;
             this.mSpecialPikFailNum = elm.mSpecialPikFailNum;
 
+            this.mIsAleadyFromFplib = elm.mIsAleadyFromFplib;
+            this.mIsScanR = elm.mIsScanR;
+            this.scanR = elm.scanR;
+            this.visualtype = elm.visualtype;
+            this.cameratype = elm.cameratype;
+            this.visuallevel = elm.visuallevel;
+            this.mFeederDelay = elm.mFeederDelay;
+            this.mAutoPixXY = new AutoFeederPikXY(elm.mAutoPixXY);
+
+            this.mIsHCamSpecialPara = elm.mIsHCamSpecialPara;
+            this.mIsHCamSpecialPara_standard = elm.mIsHCamSpecialPara_standard;
+            this.HCamSpecial_ledlevel = elm.HCamSpecial_ledlevel;
+            this.HCamSpecial_ledlevel_standard = elm.HCamSpecial_ledlevel_standard;
+            this.HCamSpecial_scanr = elm.HCamSpecial_scanr;
+            this.HCamSpecial_angle_delta = elm.HCamSpecial_angle_delta;
+            this.HCamSpecial_xy_delta = elm.HCamSpecial_xy_delta;
+            this.HCamSpecial_retrycounts = elm.HCamSpecial_retrycounts;
+
             this.contoursCenter = new System.Drawing.PointF(elm.contoursCenter.X, elm.contoursCenter.Y);
             // Contours are copied point by point, so editing the copy's points leaves elm
             // untouched. A null outer list gives an empty list. Null inner lists are dropped, so

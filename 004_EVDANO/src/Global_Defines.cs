@@ -331,6 +331,13 @@ namespace EVDANO
         /// Only the guid and enable flag are set. No, L, X and Y keep their defaults until
         /// assigned.
         /// </summary>
+        /// <summary>
+        /// For the XML serializer, which sets the fields it reads.
+        /// </summary>
+        public StackPlateXYElement()
+        {
+        }
+
         public StackPlateXYElement(string guid)
         {
             mGuid = guid;
@@ -508,6 +515,7 @@ namespace EVDANO
             }
 
             threshold = elm.threshold;
+            baseH = elm.baseH;
         }
     }
     

@@ -112,6 +112,8 @@ namespace EVDANO
             // Bitmaps are duplicated only when present. Otherwise the field stays null.
             if (mk.mPicMark != null)
                 mPicMark = new Bitmap((Image)mk.mPicMark);
+            if (mk.mPcPicMark != null)
+                mPcPicMark = new Bitmap((Image)mk.mPcPicMark);
             mPriciseCircleList = new BindingList<MarkPriciseCircle>();
             if (mk.mPriciseCircleList != null)
             {
@@ -144,7 +146,15 @@ namespace EVDANO
             isQuick = mk.isQuick;
             isZongHe = mk.isZongHe;
             isOptics = mk.isOptics;
-          
+
+            lightvalue = mk.lightvalue;
+            ledvalue = mk.ledvalue;
+            brightness = mk.brightness;
+            contrast = mk.contrast;
+            saturation = mk.saturation;
+            hue = mk.hue;
+            if (mk.lightlevel != null)
+                lightlevel = (int[])mk.lightlevel.Clone();
         }
         /// <summary>
         /// Default mark settings: threshold 128, picture size 100, recognition rate 50, six light

@@ -837,7 +837,7 @@ namespace EVDANO
         {
             "飞达连续换料延时",
             "飞达连续换料延时",
-            "Auto Provider Delay"
+            "Feeder Continuous Change Delay"
         };
 
         public static readonly string[] DOWN_SPD =
@@ -2160,9 +2160,9 @@ namespace EVDANO
             new HeadString_St(CHIP_LABEL, new int[]{42, 42, 50}),
             new HeadString_St(CHIP_VALUE, new int[]{65, 65, 60}),
             new HeadString_St(CHIP_PRINTFOOT, new int[]{60, 60, 72}),
-            new HeadString_St(new string[] { "原始" + Environment.NewLine + "X坐标", "原始" + Environment.NewLine + "X坐标", "Real" + Environment.NewLine + "X-Coord" }, new int[]{53, 53, 52}),
-            new HeadString_St(new string[] { "原始" + Environment.NewLine + "Y坐标", "原始" + Environment.NewLine + "Y坐标", "Real" + Environment.NewLine + "Y-Coord" }, new int[]{53, 53, 52}),
-            new HeadString_St(new string[] { "原始" + Environment.NewLine + "角度", "原始" + Environment.NewLine + "角度", "Real" + Environment.NewLine + "Angle" }, new int[]{54, 54, 58}),
+            new HeadString_St(new string[] { "原始" + Environment.NewLine + "X坐标", "原始" + Environment.NewLine + "X坐标", "Original" + Environment.NewLine + "X-Coord" }, new int[]{53, 53, 52}),
+            new HeadString_St(new string[] { "原始" + Environment.NewLine + "Y坐标", "原始" + Environment.NewLine + "Y坐标", "Original" + Environment.NewLine + "Y-Coord" }, new int[]{53, 53, 52}),
+            new HeadString_St(new string[] { "原始" + Environment.NewLine + "角度", "原始" + Environment.NewLine + "角度", "Original" + Environment.NewLine + "Angle" }, new int[]{54, 54, 58}),
             new HeadString_St(new string[] { "实际" + Environment.NewLine + "X坐标", "实际" + Environment.NewLine + "X坐标", "Real" + Environment.NewLine + "X-Coord" }, new int[]{53, 53, 52}),
             new HeadString_St(new string[] { "实际" + Environment.NewLine + "Y坐标", "实际" + Environment.NewLine + "Y坐标", "Real" + Environment.NewLine + "Y-Coord" }, new int[]{53, 53, 52}),
             new HeadString_St(new string[] { "实际" + Environment.NewLine + "角度", "实际" + Environment.NewLine + "角度", "Real" + Environment.NewLine + "Angle" }, new int[]{54, 54, 58}),

@@ -117,7 +117,7 @@ namespace EVDANO
                                                 new CamDrvData(){drv = CamDrv.KSJ500, raw = new Size(1944, 1944), usr = new Size(1944,1944), vrate = (float)1, is_support_zoom = true,                                                                  
                                                                   default_para = new int[]{60,25,127,127},des=new string[]{"USB 500万", "USB 500万", "USB Camera 500W"}},
                                                 new CamDrvData(){drv = CamDrv.MV500, raw = new Size(2592, 1944), usr = new Size(1944,1944), vrate = (float)1, is_support_zoom = true,
-                                                                  default_para = new int[]{60,25,127,127},des=new string[]{"MVUSB 1000万", "MVUSB 1000万", "MVUSB Camera 1000W"}},
+                                                                  default_para = new int[]{60,25,127,127},des=new string[]{"MVUSB 500万", "MVUSB 500万", "MVUSB Camera 500W"}},
                                                 new CamDrvData(){drv = CamDrv.MV1000, raw = new Size(3664, 2748), usr = new Size(2748,2748), vrate = (float)1, is_support_zoom = true,
                                                                   default_para = new int[]{60,25,127,127},des=new string[]{"MVUSB 1000万", "MVUSB 1000万", "MVUSB Camera 1000W"}},
                                                 new CamDrvData(){drv = CamDrv.UBA, raw = new Size(960, 720), usr = new Size(720,720), is_support_zoom = false, vrate = (float)1,

@@ -544,6 +544,7 @@ namespace EVDANO.vs_Forms
             // comboBox1
             // 
             this.comboBox1.Font = new Font("楷体", 12.5F);
+            this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox1.FormattingEnabled = true;
             this.comboBox1.Items.AddRange(new object[] {
             "2:3",
@@ -1228,6 +1229,7 @@ namespace EVDANO.vs_Forms
             // comboBox2
             // 
             this.comboBox2.Font = new Font("楷体", 12.5F);
+            this.comboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox2.FormattingEnabled = true;
             this.comboBox2.Items.AddRange(new object[] {
             "2:3",

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml.Serialization;
 using EVDANO;
 using Xunit;
 
@@ -43,7 +44,11 @@ namespace Tests.EVDANO
         {
             MARK_PARA mark = new MARK_PARA();
             mark.cvlist.Add(new CvPoint(3, 4));
+            mark.brightness = 10;
+            mark.lightlevel[2] = 7;
             MARK_PARA markCopy = new MARK_PARA(mark);
+            Assert.Equal(10, markCopy.brightness);
+            Assert.Equal(7, markCopy.lightlevel[2]);
             markCopy.cvlist[0] = new CvPoint(9, 9);
             markCopy.mMark.AddXY(5, 5);
             Assert.Equal(new CvPoint(3, 4), mark.cvlist[0]);
@@ -57,6 +62,31 @@ namespace Tests.EVDANO
             Assert.Equal(0, chip.RealCo.X);
             Assert.Equal(ProviderType.Plate, chip.Stacktype);
             Assert.Equal(ProviderType.Plate, new ChipBoardElement(chip).Stacktype);
+
+            ChipCategoryElement category = new ChipCategoryElement(2) { IsPricise = true, collectdelta = 1.5f, threshold = 90 };
+            ChipCategoryElement categoryCopy = new ChipCategoryElement(category);
+            Assert.True(categoryCopy.IsPricise);
+            Assert.Equal(1.5f, categoryCopy.collectdelta);
+            Assert.Equal(90, categoryCopy.threshold);
+
+            StackElement stack = new StackElement();
+            stack.scanR = 80;
+            stack.mAutoPixXY.scanr = 30;
+            StackElement stackCopy = new StackElement(stack);
+            Assert.Equal(80, stackCopy.scanR);
+            Assert.Equal(30, stackCopy.mAutoPixXY.scanr);
+            Assert.NotSame(stack.mAutoPixXY, stackCopy.mAutoPixXY);
+            Assert.Equal(12, new sData(new sData { baseH = 12 }).baseH);
+
+            XmlSerializer serializer = new XmlSerializer(typeof(StackPlateXYElement));
+            using (StringWriter writer = new StringWriter())
+            {
+                serializer.Serialize(writer, new StackPlateXYElement("plate") { No = 3, X = 5 });
+                StackPlateXYElement plate = (StackPlateXYElement)serializer.Deserialize(new StringReader(writer.ToString()));
+                Assert.Equal("plate", plate.mGuid);
+                Assert.Equal(5, plate.X);
+                Assert.Equal(3, plate.No);
+            }
         }
 
         [Fact]

@@ -132,6 +132,10 @@ namespace Tests.Jalnovex.Library
             Assert.Equal(new[] { "Information" }, sink.QueryTypes());
             sink.DeleteMessages(null, DateTime.Now.AddDays(1));
             Assert.Empty(sink.Query(null, null, null, 0, 0));
+
+            // An insert that fails reports nothing written, so the caller resubmits.
+            Run("mariadb", "--no-defaults -uroot --socket=" + socket + " -e \"DROP TABLE machine.machine_log\"");
+            Assert.Equal(0, sink.Write(messages));
         }
     }
 }

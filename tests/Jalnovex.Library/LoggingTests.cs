@@ -67,6 +67,10 @@ namespace Tests.Jalnovex.Library
                 Assert.True(sink.Write(Message(longText, first)));
                 Assert.True(sink.Write(Message("second", first.AddSeconds(1))));
                 Assert.False(sink.IsCategoryEnabled(LogCategory.Debug));
+                LogMessage debug = Message("debug", first.AddSeconds(2));
+                debug.Category = LogCategory.Debug;
+                Assert.True(sink.Write(debug));
+                Assert.Equal(1, sink.Write(new[] { debug }));
 
                 // The first file passed the size limit and was closed; opening the second hands
                 // it to the clean-up, which gzips it and then deletes it. The second stays open.
@@ -82,7 +86,9 @@ namespace Tests.Jalnovex.Library
                 Assert.Equal("UtcTimestamp\tMicroseconds\tThreadId\tSourceProcess\tSource\tType\tMessage", lines[0]);
                 Assert.Equal(new[] { "000", "1", "tests", "source", "Information", longText }, lines[1].Split('\t').Skip(1));
                 string open = Assert.Single(Directory.GetFiles(folder, "machine.*.log"));
-                Assert.EndsWith("\tsecond", CxFile.ReadAllLines(open, FileShare.ReadWrite)[1]);
+                string[] openLines = CxFile.ReadAllLines(open, FileShare.ReadWrite);
+                Assert.Equal(2, openLines.Length);
+                Assert.EndsWith("\tsecond", openLines[1]);
             }
         }
 
@@ -122,9 +128,41 @@ namespace Tests.Jalnovex.Library
                 sink.Write(Message("1", DateTime.UtcNow));
                 sink.Write(new[] { Message("2", DateTime.UtcNow), Message("3", DateTime.UtcNow) });
                 Assert.True(delivered.Wait(5000));
+
+                // Spooling starts again after its thread has been stopped.
+                sink.StopSpoolingThread();
+                Thread.Sleep(200);
+                sink.StartSpoolingThread();
+                delivered.Reset(1);
+                sink.Write(Message("4", DateTime.UtcNow));
+                Assert.True(delivered.Wait(5000));
             }
             Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, deliveringThread);
-            Assert.Equal(new[] { "1", "2", "3" }, destination.GetMessages().Select(m => m.Message));
+            Assert.Equal(new[] { "1", "2", "3", "4" }, destination.GetMessages().Select(m => m.Message));
+        }
+
+        [Fact]
+        public void SpoolingThreadThatOutlivesDisposeStillDelivers()
+        {
+            MemoryLogSink destination = new MemoryLogSink { MaxSize = 100 };
+            ManualResetEvent entered = new ManualResetEvent(false);
+            ManualResetEvent release = new ManualResetEvent(false);
+            CountdownEvent delivered = new CountdownEvent(2);
+            destination.LiveLogMessages += (sender, e) =>
+            {
+                entered.Set();
+                release.WaitOne();
+                delivered.Signal(e.GetMessages().Length);
+            };
+            SpoolingLogSink sink = new SpoolingLogSink(destination);
+            sink.Write(Message("1", DateTime.UtcNow));
+            Assert.True(entered.WaitOne(5000));
+            sink.Write(Message("2", DateTime.UtcNow));
+            // Dispose gives up on the blocked thread after ten seconds.
+            sink.Dispose();
+            release.Set();
+            Assert.True(delivered.Wait(5000));
+            Assert.Equal(new[] { "1", "2" }, destination.GetMessages().Select(m => m.Message));
         }
     }
 }

@@ -137,6 +137,28 @@ namespace Tests.Jalnovex.Library
             Assert.True(done.WaitOne(5000));
             Assert.Equal(Enumerable.Range(0, 20), order);
 
+            // Clear while an item runs keeps the item queued after it.
+            ManualResetEvent running = new ManualResetEvent(false);
+            ManualResetEvent release = new ManualResetEvent(false);
+            ManualResetEvent ran = new ManualResetEvent(false);
+            queue.QueueActionItem(arg => { running.Set(); release.WaitOne(); });
+            Assert.True(running.WaitOne(5000));
+            queue.Clear();
+            queue.QueueActionItem(arg => ran.Set());
+            release.Set();
+            Assert.True(ran.WaitOne(5000));
+
+            // Items held while AutoProcess is off run once it is on and another is queued.
+            List<int> held = new List<int>();
+            ManualResetEvent heldDone = new ManualResetEvent(false);
+            queue.AutoProcess = false;
+            queue.QueueActionItem(arg => held.Add(1));
+            queue.QueueActionItem(arg => held.Add(2));
+            queue.AutoProcess = true;
+            queue.QueueActionItem(arg => heldDone.Set());
+            Assert.True(heldDone.WaitOne(5000));
+            Assert.Equal(new[] { 1, 2 }, held);
+
             IService first = ServiceLocator<IService, DefaultService>.Service;
             Assert.Same(first, ServiceLocator<IService, DefaultService>.Service);
             ServiceLocator<IService, DefaultService>.Service = new DefaultService();
@@ -194,6 +216,21 @@ namespace Tests.Jalnovex.Library
                 box.Data = "12";
                 Assert.True(box.TryGetValue(ref value));
                 Assert.Equal(12, value);
+            }
+
+            // An empty entry that canBeNull allows closes the dialog with OK; the timer closes
+            // whatever is still open if it does not.
+            using (CxInputMessageBox box = new CxInputMessageBox("Count", typeof(int), true))
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 3000 })
+            {
+                timer.Tick += (sender, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().ToArray()) open.Close(); };
+                box.Shown += (sender, e) =>
+                {
+                    timer.Start();
+                    box.Data = "";
+                    ((Button)box.Controls.Find("buttonOK", true)[0]).PerformClick();
+                };
+                Assert.Equal(DialogResult.OK, box.ShowDialog());
             }
         }
     }

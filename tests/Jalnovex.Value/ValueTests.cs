@@ -93,6 +93,16 @@ namespace Tests.Jalnovex.Value
                 Assert.Equal(value, CxValue.CreateFromSMN(reader));
             }
 
+            // Strings written through a writer of the default encoding read back whole.
+            foreach (CxValue text in new CxValue[] { new AValue("feeder"), new WValue("feeder") })
+            {
+                using (MemoryStream stream = new MemoryStream())
+                {
+                    text.ToByteBuffer(new BinaryWriter(stream));
+                    Assert.Equal(text, CxValue.CreateFromByteBuffer(stream.ToArray()));
+                }
+            }
+
             using (MemoryStream stream = new MemoryStream())
             {
                 new BinaryFormatter().Serialize(stream, value);
@@ -115,6 +125,7 @@ namespace Tests.Jalnovex.Value
             Assert.False(format.VerifyFormat(CxValue.CreateFromString("L {A x} {U4 1 2 3 4}"), errors));
             Assert.Single(errors);
             Assert.Throws<ArgumentException>(() => new ValueFormat("U4:3,1"));
+            Assert.True(new ValueFormat("U4:0").VerifyFormat(new U4Value(), errors));
         }
     }
 }

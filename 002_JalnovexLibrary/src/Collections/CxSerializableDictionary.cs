@@ -222,15 +222,14 @@ namespace Jalnovex.Library.Collections
             settings.CloseOutput = false;
             settings.Indent = true;
             settings.IndentChars = "  ";
-            // Uses the machine's ANSI code page, so a file written on one machine may decode
-            // differently on another.
+            // Uses the machine's ANSI code page, which the declaration names so that a reader
+            // decodes the bytes with it.
             settings.Encoding = System.Text.Encoding.Default;
 
             using (XmlWriter writer = XmlWriter.Create(stream, settings))
             {
-                // The declaration is written by hand as a processing instruction and names no
-                // encoding.
-                writer.WriteProcessingInstruction("xml", "version=\"1.0\"");
+                // The declaration is written by hand as a processing instruction.
+                writer.WriteProcessingInstruction("xml", "version=\"1.0\" encoding=\"" + settings.Encoding.WebName + "\"");
                 writer.WriteStartElement("dictionary");
 
                 WriteDictionaryToXmlWriter(writer, dictionary);

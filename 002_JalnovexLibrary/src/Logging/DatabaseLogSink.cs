@@ -241,14 +241,22 @@ namespace Jalnovex.Library.Logging
 		/// <returns>DbConnection object, or null on error.</returns>
 		protected virtual DbConnection GetConnection()
 		{
-			// A new connection is opened on every call. The caller owns it and must dispose it.
-			// The insert connection is never used here.
+			// A new connection is opened on every call. The caller owns it and must dispose it;
+			// one that fails to open is disposed here. The insert connection is never used here.
 			DbProviderFactory factory = DbProviderFactories.GetFactory(provider);
 			DbConnection connection = factory.CreateConnection();
 			if (connection != null)
 			{ 
 				connection.ConnectionString = mConnection;
-				connection.Open();
+				try
+				{
+					connection.Open();
+				}
+				catch
+				{
+					connection.Dispose();
+					throw;
+				}
 			}
 			return connection;
 		}
@@ -426,11 +434,11 @@ namespace Jalnovex.Library.Logging
 			{ 
 				StringBuilder cmd = new StringBuilder();
 				List<string> values = new List<string>();
-				// Watch out for " INTO " here and below.
-				String strSingle = "INTO {0} (ID, timestamp, process, source, type, message) VALUES (ccfLogIncrementId.nextval, {1}, {2}, {3}, {4}, {5}) ";
+				// Oracle selects each row from DUAL and takes one sequence value per row.
+				String strSingle = "SELECT {1}, {2}, {3}, {4}, {5} FROM DUAL ";
 				if (mDriverType == eDriverType.Oracle)
 				{
-					cmd.AppendFormat("INSERT ALL ");
+					cmd.AppendFormat("INSERT INTO {0} (ID, timestamp, process, source, type, message) SELECT ccfLogIncrementId.nextval, r.* FROM ( ", mDatabaseTable);
 				}
 				else
 				{
@@ -444,13 +452,17 @@ namespace Jalnovex.Library.Logging
 						if (IsCategoryEnabled(message.Category))
 						{
 							lines++;
-							// Only the multi-row VALUES form of MySQL and SQL Server needs commas.
-							// Oracle INTO clauses follow one another separated by spaces.
+							// The multi-row VALUES form of MySQL and SQL Server needs commas.
+							// Oracle rows are joined by UNION ALL.
 							if (lines != 1)
 							{
 								if (mDriverType == eDriverType.MySql || mDriverType == eDriverType.SQLServerODBC)
 								{
 									cmd.Append(", ");
+								}
+								else
+								{
+									cmd.Append("UNION ALL ");
 								}
 							}
 						
@@ -460,7 +472,7 @@ namespace Jalnovex.Library.Logging
 					
 							if (mDriverType == eDriverType.Oracle)
 							{
-								// Each row of the INSERT ALL binds its own values.
+								// Each selected row binds its own values.
 								cmd.AppendFormat(strSingle, mDatabaseTable, message.UtcTimestamp, AddParameter(mInsertConnection, values, message.SourceProcess), AddParameter(mInsertConnection, values, message.Source), AddParameter(mInsertConnection, values, message.Type), AddParameter(mInsertConnection, values, rowValue));
 							}
 							else
@@ -474,15 +486,15 @@ namespace Jalnovex.Library.Logging
 				}
 				if (mDriverType == eDriverType.Oracle)
 				{
-					// INSERT ALL requires a trailing subquery, and selecting one row from DUAL
-					// makes each INTO clause run once.
-					cmd.Append(" SELECT 1 FROM DUAL;");
+					// Closes the rows selected from DUAL; the Oracle client takes no trailing
+					// semicolon.
+					cmd.Append(") r");
 				}
 				// If every message was filtered out, no command is sent, but the method still
-				// reports the full array length below.
-				if (lines > 0)
+				// reports the full array length below. A failed insert reports none written.
+				if (lines > 0 && !ExecuteInsertCommand(cmd.ToString(), values))
 				{
-					ExecuteInsertCommand(cmd.ToString(), values);
+					return 0;
 				}
 				DateTime now = DateTime.UtcNow;
 				TimeSpan elapsed = now - lastCleaned;
@@ -610,6 +622,7 @@ namespace Jalnovex.Library.Logging
 								testcommand.CommandText = "select top 1 * from " + mDatabaseTable + " ";
 								break;
 						}
+						bool tableCreated = false;
 						try
 						{
 							// Any failure of this probe is taken to mean that the table is
@@ -624,19 +637,24 @@ namespace Jalnovex.Library.Logging
 							// CREATE also throws. Only a DbException is caught below.
 							testcommand.CommandText = SpecifiedDDIDatabaseTableDDL();
 							testcommand.ExecuteNonQuery();
+							tableCreated = true;
 						}
 
 						// See if the table has our sequence trigger for incrementing the entries. 
 						if (mDriverType == eDriverType.Oracle)
 						{
 							testcommand = mInsertConnection.CreateCommand();
-							// The sequence is dropped and recreated on every Open, so Oracle IDs
-							// restart at 1 after each reconnect. The drop fails silently when no
-							// sequence exists.
+							// The sequence is dropped and recreated only with a new table, so
+							// Oracle IDs keep counting across reconnects; the create then fails
+							// while the sequence exists. The drop fails silently when no sequence
+							// exists.
 							testcommand.CommandText = "drop sequence ccfLogIncrementId";
 							try
 							{
-								testcommand.ExecuteNonQuery();
+								if (tableCreated)
+								{
+									testcommand.ExecuteNonQuery();
+								}
 							}
 							catch
 							{
@@ -703,7 +721,8 @@ namespace Jalnovex.Library.Logging
 		/// </summary>
 		/// <param name="sqlCommand">SQL insert command to execute in the database</param>
 		/// <param name="values">values bound, in order, to the parameter markers of the command</param>
-		private void ExecuteInsertCommand(string sqlCommand, List<string> values)
+		/// <returns>true if the insert succeeded</returns>
+		private bool ExecuteInsertCommand(string sqlCommand, List<string> values)
 		{
 			// Set this variable on success.
 			WriteResultEventArgs wre = failedWriteResultEventArgs;
@@ -750,6 +769,7 @@ namespace Jalnovex.Library.Logging
 			// WriteResult is raised on every call, and the same two shared argument instances are
 			// reused each time.
 			CxEventHandler.Invoke(mWriteResult, this, wre);
+			return wre.Succeeded;
 		}
 
 		/// <summary>
@@ -1011,10 +1031,10 @@ namespace Jalnovex.Library.Logging
 
 							using (DbDataReader results = command.ExecuteReader())
 							{
-								if (results.Read())
+								if (results.Read() && !results.IsDBNull(0))
 								{
 									// MIN and MAX always return one row. A null aggregate on an
-									// empty table fails this cast and is rethrown.
+									// empty table gives 0.
 									begin = (Int64)results[0];
 								}
 								else
@@ -1034,7 +1054,7 @@ namespace Jalnovex.Library.Logging
 
 							using (DbDataReader results = command.ExecuteReader())
 							{
-								if (results.Read())
+								if (results.Read() && !results.IsDBNull(0))
 								{
 									end = (Int64)results[0];
 								}
@@ -1095,18 +1115,23 @@ namespace Jalnovex.Library.Logging
 						}
 
 						StringBuilder sqlCommand = new StringBuilder();
-						sqlCommand.AppendFormat("SELECT {0} FROM {1} ", select, mDatabaseTable);
 						switch (mDriverType)
 						{
 							case eDriverType.SQLServerODBC:
 								if (lim > 0)
-									sqlCommand.AppendFormat("SELECT TOP {0} * FROM {1} ", lim, mDatabaseTable);
+									sqlCommand.AppendFormat("SELECT TOP {0} {1} FROM {2} ", lim, select, mDatabaseTable);
+								else
+									sqlCommand.AppendFormat("SELECT {0} FROM {1} ", select, mDatabaseTable);
 								break;
 							case eDriverType.MySql:
-								// There is no limit on the database anymore here.
+								sqlCommand.AppendFormat("SELECT {0} FROM {1} ", select, mDatabaseTable);
 								break;
 							case eDriverType.Oracle:
-								// There is no limit on the database anymore here.
+								// The limit wraps the ordered query, as in Query.
+								if (lim > 0)
+									sqlCommand.AppendFormat("SELECT {0} FROM ( SELECT * FROM {1} ", select, mDatabaseTable);
+								else
+									sqlCommand.AppendFormat("SELECT {0} FROM {1} ", select, mDatabaseTable);
 								break;
 						}
 						List<string> values = new List<string>();
@@ -1175,11 +1200,7 @@ namespace Jalnovex.Library.Logging
 							case eDriverType.Oracle:
 								if (lim > 0)
 								{
-									sqlCommand.AppendFormat(") WHERE ROWNUM <={0} ;", lim);
-								}
-								else
-								{
-									sqlCommand.Append(';');
+									sqlCommand.AppendFormat(") WHERE ROWNUM <={0} ", lim);
 								}
 								break;
 							case eDriverType.MySql:
@@ -1408,11 +1429,7 @@ namespace Jalnovex.Library.Logging
 							case eDriverType.Oracle:
 								if (lim > 0)
 								{
-									sqlCommand.AppendFormat(") WHERE ROWNUM <={0} ;", lim);
-								}
-								else
-								{
-									sqlCommand.Append(';');
+									sqlCommand.AppendFormat(") WHERE ROWNUM <={0} ", lim);
 								}
 								break;
 							case eDriverType.MySql:

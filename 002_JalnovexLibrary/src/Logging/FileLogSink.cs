@@ -50,12 +50,12 @@ namespace Jalnovex.Library.Logging
       /// Calls base.WriteLog
       /// </summary>
       /// <param name="message">Not null</param>
-      /// <returns>True if the message was written or is null, false if writing failed</returns>
+      /// <returns>True if the message was written, is null or its category is disabled, false if writing failed</returns>
       public bool Write(LogMessage message)
       {
-         if (message == null)
+         if (message == null || !this.IsCategoryEnabled(message.Category))
          {
-            // A null message counts as written.
+            // A null or filtered-out message counts as written.
             return true;
          }
 
@@ -98,8 +98,9 @@ namespace Jalnovex.Library.Logging
                for (index = 0; index < messages.Length; index++)
                {
                   LogMessage msg = messages[index];
-                  // Null entries are skipped but still counted in the returned index.
-                  if (msg != null)
+                  // Null and filtered-out entries are skipped but still counted in the returned
+                  // index.
+                  if (msg != null && this.IsCategoryEnabled(msg.Category))
                   {
                      DateTime date = CxUtcTimestamp.ToDateTime( msg.UtcTimestamp);
 

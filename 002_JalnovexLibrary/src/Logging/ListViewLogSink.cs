@@ -146,8 +146,15 @@ namespace Jalnovex.Library.Logging
                 colType.Width = width;
                 colSource.Width = width - 20;
 
-                // Columns are added on every assignment, and the value must not be null because
-                // its Width is read above.
+                // The columns move from a list view assigned before, and the value must not be
+                // null because its Width is read above.
+                foreach (ColumnHeader column in new[] {colTime, colSource, colType, colMessage})
+                {
+                    if (column.ListView != null)
+                    {
+                        column.ListView.Columns.Remove(column);
+                    }
+                }
                 listView.Columns.AddRange(new[] {colTime, colSource, colType, colMessage});
                 listView.View = View.Details;
                 listView.ContextMenu = menuListView;

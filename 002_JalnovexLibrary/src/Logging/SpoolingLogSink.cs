@@ -63,9 +63,12 @@ namespace Jalnovex.Library.Logging
 					if (m_spoolingThread.IsAlive)
 					{
 						StopSpoolingThread();
-						// Waits at most ten seconds for the buffer to drain; anything still unsent
-						// after that is abandoned.
-						m_spoolingThread.Join(new TimeSpan(0, 0, 10));
+						// Waits at most ten seconds for the buffer to drain. A thread still running
+						// after that keeps its event and destination, and ends on its own.
+						if (!m_spoolingThread.Join(new TimeSpan(0, 0, 10)))
+						{
+							return;
+						}
 					}
 
 					m_spoolingThread = null;
@@ -73,8 +76,7 @@ namespace Jalnovex.Library.Logging
 
 				if (m_spoolingThreadWaitEvent != null)
 				{
-					// The event is closed after the join. A thread still running past the timeout
-					// may then touch a closed handle.
+					// The event is closed only after the thread has ended.
 					m_spoolingThreadWaitEvent.Close();
 					m_spoolingThreadWaitEvent = null;
 				}
@@ -243,7 +245,7 @@ namespace Jalnovex.Library.Logging
 				}
 			}
 
-			if (m_messages.Count > 0)
+			if (m_messages.Count > 0 && m_spoolingThreadWaitEvent != null)
 			{
 				m_spoolingThreadWaitEvent.Set();
 			}
@@ -258,11 +260,15 @@ namespace Jalnovex.Library.Logging
 		/// </summary>
 		public void StartSpoolingThread()
 		{
-			// A Thread can be started only once, so after the thread ends this only resets the
-			// flag and nothing is spooled again.
+			// A Thread can be started only once, so a thread that has ended is replaced by a new
+			// one.
 			m_spoolingThreadRun = true;
 			if (!m_spoolingThread.IsAlive)
 			{
+				if ((m_spoolingThread.ThreadState & ThreadState.Stopped) != 0)
+				{
+					m_spoolingThread = new Thread(SpoolingThreadProc);
+				}
 				m_spoolingThread.Start();
 				// Background is set after Start, so a process exit can cut the spooling short if
 				// it lands in that window.

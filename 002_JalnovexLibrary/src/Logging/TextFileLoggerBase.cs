@@ -242,6 +242,12 @@ namespace Jalnovex.Library.Logging
 
             lock (this.lockObject)
             {
+               // Checked again under the lock, so a Dispose that ran meanwhile opens no new file.
+               if (this.disposed)
+               {
+                  return false;
+               }
+
                // Check to see if we should roll this file over due to our date
                if ((this.stream != null) && (this.UseDailyFile))
                {
@@ -509,8 +515,8 @@ namespace Jalnovex.Library.Logging
                date = info.CreationTime;
             }
 
-            // The stamp parsed from the name was written in UTC but is compared with local time,
-            // so the cut-off is off by the UTC offset.
+            // FileLogSink names its files by local time, so the stamp is compared with local
+            // time.
             TimeSpan time = DateTime.Now - date;
             if (time.TotalDays > inMaxDaysOld)
             {

@@ -334,13 +334,13 @@ namespace ValueFormatting
         }
 
         /// <summary>
-        /// Only an explicit max stops a scalar from getting the limits 1..1; an explicit min on its
-        /// own is also replaced whenever max is defaulted.
+        /// Only an explicit max stops a scalar from getting the limits 1..1; an explicit min keeps
+        /// its value.
         /// </summary>
         private void ApplyScalarSize(ref Int64 minSize, ref Int64 maxSize)
         {
             if (MaxDefaulted) maxSize = 1;
-            if (MaxDefaulted) minSize = 1;
+            if (MaxDefaulted && MinDefaulted) minSize = 1;
         }
 
         /// <summary>
