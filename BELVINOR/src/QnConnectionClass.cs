@@ -115,7 +115,7 @@ namespace BELVINOR
 				0,
 				0,
 				(byte)sub,
-				127
+				CMD.RESET
 			};
 			return SendData(data);
 		}
@@ -130,7 +130,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				98
+				CMD.COORDINATEZ
 			};
 			// This generation takes Z negated, so z = 500 is sent as -500 in two's complement
 			// across bytes 0-3.
@@ -154,7 +154,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				25
+				CMD.SPEEDZ
 			};
 			array[3] = (byte)dir;
 			array[4] = (byte)symbol;
@@ -172,14 +172,14 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				69
+				CMD.VACUUMBREAK
 			};
 			// The delay goes out in tenths as a 16-bit little-endian value in bytes 2-3. The value
 			// is truncated, so 0.25 becomes 2 and anything from 6553.6 up wraps.
-			int num = (int)(delay * 10f);
+			int tenths = (int)(delay * 10f);
 			array[4] = (byte)zn;
-			array[2] = (byte)num;
-			array[3] = (byte)(num >> 8);
+			array[2] = (byte)tenths;
+			array[3] = (byte)(tenths >> 8);
 			return SendData(array);
 		}
 
@@ -384,7 +384,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				16
+				CMD.MAXXY
 			};
 			array[0] = (byte)HW.mMaxX[fn];
 			array[1] = (byte)(HW.mMaxX[fn] >> 8);
@@ -407,7 +407,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				17
+				CMD.MAXZ
 			};
 			array[0] = (byte)HW.mMaxZ[fn];
 			array[1] = (byte)(HW.mMaxZ[fn] >> 8);
@@ -426,7 +426,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				16
+				CMD.MAXXY
 			};
 			array[0] = (byte)HW.mMaxFlkTabX;
 			array[1] = (byte)(HW.mMaxFlkTabX >> 8);
@@ -448,7 +448,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				127
+				CMD.RESET
 			};
 			return SendData(data);
 		}
@@ -463,7 +463,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				31
+				CMD.STOP
 			};
 			return SendData(data);
 		}
@@ -502,7 +502,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				96
+				CMD.COORDINATEXY
 			};
 			array[0] = (byte)x;
 			array[1] = (byte)(x >> 8);
@@ -528,7 +528,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				116
+				CMD.COORDINATE_FLKTABX
 			};
 			array[0] = (byte)x;
 			array[1] = (byte)(x >> 8);
@@ -552,46 +552,46 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				24
+				CMD.SPEEDXY
 			};
 			// The direction enum packs X in the high nibble and Y in the low nibble, with 15
 			// standing for -1. A -1 is cast to byte 255, which the simulation turns back into -1.
-			int num = ((int)dir & 0xF0) >> 4;
-			int num2 = (int)dir & 0xF;
-			if (num == 15)
+			int x_dir = ((int)dir & 0xF0) >> 4;
+			int y_dir = (int)dir & 0xF;
+			if (x_dir == 15)
 			{
-				num = -1;
+				x_dir = -1;
 			}
-			if (num2 == 15)
+			if (y_dir == 15)
 			{
-				num2 = -1;
+				y_dir = -1;
 			}
 			// A mirrored axis reverses the jog direction, matching the coordinate mirroring in
 			// sendxyCoordinate; 0 stays 0.
 			if ((HW.mRstConner[mFn] & 1) == 1)
 			{
-				if (num == -1)
+				if (x_dir == -1)
 				{
-					num = 1;
+					x_dir = 1;
 				}
-				else if (num == 1)
+				else if (x_dir == 1)
 				{
-					num = -1;
+					x_dir = -1;
 				}
 			}
 			if ((HW.mRstConner[mFn] & 2) == 2)
 			{
-				if (num2 == -1)
+				if (y_dir == -1)
 				{
-					num2 = 1;
+					y_dir = 1;
 				}
-				else if (num2 == 1)
+				else if (y_dir == 1)
 				{
-					num2 = -1;
+					y_dir = -1;
 				}
 			}
-			array[2] = (byte)num;
-			array[3] = (byte)num2;
+			array[2] = (byte)x_dir;
+			array[3] = (byte)y_dir;
 			array[5] = (byte)(64 - speed + 1);
 			return SendData(array);
 		}
@@ -606,20 +606,20 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				120
+				CMD.COORDINATE_FLKTABX_CONST
 			};
-			int num = ((int)dir & 0xF0) >> 4;
-			int num2 = (int)dir & 0xF;
-			if (num == 15)
+			int x_dir = ((int)dir & 0xF0) >> 4;
+			int y_dir = (int)dir & 0xF;
+			if (x_dir == 15)
 			{
-				num = -1;
+				x_dir = -1;
 			}
-			if (num2 == 15)
+			if (y_dir == 15)
 			{
-				num2 = -1;
+				y_dir = -1;
 			}
-			array[2] = (byte)num;
-			array[3] = (byte)num2;
+			array[2] = (byte)x_dir;
+			array[3] = (byte)y_dir;
 			array[5] = (byte)(64 - speed + 1);
 			return SendData(array);
 		}
@@ -634,7 +634,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				98
+				CMD.COORDINATEZ
 			};
 			array[0] = (byte)z;
 			array[1] = (byte)(z >> 8);
@@ -657,7 +657,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				99
+				CMD.COORDINATEZ_EX
 			};
 			if (HW.mDeviceType == DeviceType.isMIVEFEN_SMT_QIN || HW.mDeviceType == DeviceType.isALRIZO_Platform || HW.mDeviceType == DeviceType.isMIVEFEN_SMT_NORTARA)
 			{
@@ -685,7 +685,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				25
+				CMD.SPEEDZ
 			};
 			array[3] = (byte)dir;
 			array[4] = (byte)(symbol / 2);
@@ -703,7 +703,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				22
+				CMD.COORDINATEA
 			};
 			array[0] = (byte)a;
 			array[1] = (byte)(a >> 8);
@@ -724,7 +724,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				26
+				CMD.SPEEDA
 			};
 			array[3] = (byte)dir;
 			array[4] = (byte)symbol;
@@ -742,7 +742,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				48
+				CMD.BOARDIN
 			};
 			array[4] = (byte)section;
 			// Track speed here uses a 1..9 scale inverted as 10 - psd, so 9 becomes 1 and 1
@@ -763,7 +763,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				48
+				CMD.BOARDIN
 			};
 			array[5] = (byte)(9 - psd + 1);
 			array[2] = (byte)b_no;
@@ -781,10 +781,10 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				49
+				CMD.BOARDOUT
 			};
 			array[2] = (byte)b_no;
-			array[3] = (useBTC ? ((byte)1) : ((byte)0));
+			array[3] = (byte)(useBTC ? 1 : 0);
 			array[4] = (byte)delay;
 			array[5] = (byte)(9 - psd + 1);
 			return SendData(array);
@@ -800,7 +800,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				50
+				CMD.RAILSPEED
 			};
 			array[4] = (byte)direction;
 			array[5] = (byte)(64 - spd + 1);
@@ -817,7 +817,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				51
+				CMD.RAILSTOP
 			};
 			return SendData(data);
 		}
@@ -832,7 +832,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				52
+				CMD.RAILCOORDINATE
 			};
 			array[0] = (byte)space;
 			array[1] = (byte)(space >> 8);
@@ -857,7 +857,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				53
+				CMD.PLAYWOODEXETUE
 			};
 			array[4] = (byte)b_no;
 			array[5] = (byte)sign;
@@ -874,7 +874,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				224
+				CMD.READXY
 			};
 			return SendData(data);
 		}
@@ -889,7 +889,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				244
+				CMD.READ_FLKTABX
 			};
 			return SendData(data);
 		}
@@ -904,7 +904,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				226
+				CMD.READZ
 			};
 			array[4] = (byte)(zn / 2);
 			return SendData(array);
@@ -920,7 +920,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				150
+				CMD.READA
 			};
 			array[4] = (byte)zn;
 			return SendData(array);
@@ -936,7 +936,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				64
+				CMD.ONOFFFEEDER
 			};
 			array[4] = (byte)materialno;
 			array[5] = (byte)materialswith;
@@ -966,7 +966,7 @@ namespace BELVINOR
 			// which is the same frame as sendSwitchfeeder(66, value).
 			if (HW.mDeviceType == DeviceType.isMIVEFEN_SMT_QIN || HW.mDeviceType == DeviceType.isMIVEFEN_SMT_RALNORIX || HW.mDeviceType == DeviceType.isMIVEFEN_SMT_ZH || HW.mDeviceType == DeviceType.isMIVEFEN_SMT_NH || HW.mDeviceType == DeviceType.isALRIZO_Platform || HW.mDeviceType == DeviceType.isMIVEFEN_SMT_NORTARA)
 			{
-				array[6] = 64;
+				array[6] = CMD.ONOFFFEEDER;
 				array[4] = 66;
 			}
 			return SendData(array);
@@ -982,7 +982,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				35
+				CMD.ONOFFMARKLED
 			};
 			array[5] = (byte)markledswith;
 			return SendData(array);
@@ -998,7 +998,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				34
+				CMD.ONOFFMARKLEDILL
 			};
 			array[5] = (byte)markledswith;
 			return SendData(array);
@@ -1014,7 +1014,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				65
+				CMD.ONOFFVACUUM
 			};
 			array[4] = (byte)filterno;
 			array[5] = (byte)filterswitch;
@@ -1031,7 +1031,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				32
+				CMD.LEDLEVEL
 			};
 			array[0] = (byte)ledlevel;
 			array[1] = (byte)(ledlevel >> 8);
@@ -1051,9 +1051,9 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				33
+				CMD.HSLEDSW
 			};
-			array[5] = (sw ? ((byte)1) : ((byte)0));
+			array[5] = (byte)(sw ? 1 : 0);
 			return SendData(array);
 		}
 
@@ -1067,7 +1067,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				67
+				CMD.ONOFFALARM
 			};
 			array[4] = (byte)lno;
 			array[5] = (byte)alarmswith;
@@ -1084,7 +1084,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				66
+				CMD.ONOFFBUZZER
 			};
 			array[5] = (byte)buzzerswitch;
 			return SendData(array);
@@ -1100,7 +1100,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				42
+				CMD.TEST_XSHOOT
 			};
 			array[5] = (byte)flag;
 			return SendData(array);
@@ -1116,7 +1116,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				128
+				CMD.READVERSION
 			};
 			return SendData(data);
 		}
@@ -1131,9 +1131,9 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				63
+				CMD.TRACK_DINGBAN
 			};
-			array[0] = (en ? ((byte)1) : ((byte)0));
+			array[0] = (byte)(en ? 1 : 0);
 			// The delay is 16 bits little-endian in bytes 2-3; higher bits are dropped.
 			array[2] = (byte)(delay & 0xFF);
 			array[3] = (byte)((delay >>8) & 0xFF);
@@ -1155,7 +1155,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				58
+				CMD.PLAYWOODSPEED
 			};
 			array[5] = (byte)speed;
 			return SendData(array);
@@ -1171,7 +1171,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				59
+				CMD.PLAYWOODDELAY
 			};
 			array[2] = (byte)delay_l;
 			array[3] = (byte)delay_m;
@@ -1189,7 +1189,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				59
+				CMD.PLAYWOODDELAY
 			};
 			array[5] = (byte)delay;
 			return SendData(array);
@@ -1205,7 +1205,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				185
+				CMD.PLAYWOODSTATE
 			};
 			return SendData(data);
 		}
@@ -1220,7 +1220,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				66
+				CMD.ONOFFBUZZER
 			};
 			array[5] = (byte)flag;
 			return SendData(array);
@@ -1236,7 +1236,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				79
+				CMD.FNO_FB
 			};
 			array[5] = (byte)fno_fb;
 			return SendData(array);
@@ -1252,7 +1252,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				55
+				CMD.TAB_ONLY
 			};
 			array[0] = (byte)en;
 			array[3] = (byte)tab;
@@ -1301,7 +1301,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				106
+				CMD.TRANSFER_TASKRUN
 			};
 			array[5] = (byte)flag;
 			return SendData(array);
@@ -1317,7 +1317,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				107
+				CMD.TRANSFER_SMTDONE
 			};
 			array[4] = (byte)page;
 			array[5] = (byte)flag;
@@ -1334,7 +1334,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				108
+				CMD.TRANSFER_PLATE_EMPTY
 			};
 			array[5] = (byte)flag;
 			return SendData(array);
@@ -1350,7 +1350,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				58
+				CMD.PLAYWOODSPEED
 			};
 			array[4] = (byte)fno;
 			array[5] = (byte)(64 - speed + 1);
@@ -1367,7 +1367,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				59
+				CMD.PLAYWOODDELAY
 			};
 			array[4] = (byte)fno;
 			array[5] = (byte)delay;
@@ -1378,7 +1378,7 @@ namespace BELVINOR
 		{
 			// True sends command 48 and false sends command 49, the in-board and out-board codes.
 			// Byte 3 is the direction and byte 4 the track.
-			byte ff = ((!onoff) ? ((byte)49) : ((byte)48));
+			byte command = onoff ? CMD.BOARDIN : CMD.BOARDOUT;
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1387,14 +1387,14 @@ namespace BELVINOR
 				(byte)dir,
 				(byte)fno,
 				0,
-				ff
+				command
 			};
 			return SendData(data);
 		}
 
 		public bool sendTran3Run(int fno, bool onoff)
 		{
-			byte b = ((!onoff) ? ((byte)0) : ((byte)1));
+			byte state = (byte)(onoff ? 1 : 0);
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1402,8 +1402,8 @@ namespace BELVINOR
 				0,
 				0,
 				(byte)fno,
-				b,
-				50
+				state,
+				CMD.RAILSPEED
 			};
 			return SendData(data);
 		}
@@ -1411,7 +1411,7 @@ namespace BELVINOR
 		public bool send_tran4_smt_finish(int board, int flag)
 		{
 			// Board 0 is reported with command 54, and any other board with 53.
-			byte b = ((board == 0) ? ((byte)54) : ((byte)53));
+			byte command = board == 0 ? CMD.TRAN4_A_FINISH : CMD.TRAN4_B_FINISH;
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1420,7 +1420,7 @@ namespace BELVINOR
 				0,
 				0,
 				(byte)flag,
-				b
+				command
 			};
 			return SendData(data);
 		}
@@ -1429,7 +1429,7 @@ namespace BELVINOR
 		{
 			// The three-section track uses command 65 and other tracks use 80; flag goes in byte
 			// 5.
-			byte ff = ((!is_sanduanshi) ? ((byte)80) : ((byte)65));
+			byte command = is_sanduanshi ? (byte)65 : (byte)80;
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1438,14 +1438,13 @@ namespace BELVINOR
 				0,
 				0,
 				(byte)flag,
-				ff
+				command
 			};
 			return SendData(data);
 		}
 
 		public bool send_loukong_setstate(int pw_in1, int pw_smt, int pw_out)
 		{
-			byte ff = 82;
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1454,14 +1453,13 @@ namespace BELVINOR
 				(byte)pw_in1,
 				(byte)pw_smt,
 				(byte)pw_out,
-				ff
+				82
 			};
 			return SendData(data);
 		}
 
 		public bool send_loukong_setstate_dsq(int pw_in, int pw_smt0, int pw_emp, int pw_smt1, int pw_out)
 		{
-			byte ff = 82;
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1470,14 +1468,13 @@ namespace BELVINOR
 				(byte)pw_emp,
 				(byte)pw_smt1,
 				(byte)pw_out,
-				ff
+				82
 			};
 			return SendData(data);
 		}
 
 		public bool send_loukong_clearS3()
 		{
-			byte ff = 81;
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1486,14 +1483,13 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				ff
+				81
 			};
 			return SendData(data);
 		}
 
 		public bool send_trackspeedbase(int speedbase, int releasepcbdelay)
 		{
-			byte ff = 60;
 			byte[] array = new byte[7]
 			{
 				0,
@@ -1502,7 +1498,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				ff
+				60
 			};
 			// A 32-bit little-endian base speed goes in bytes 0-3 and a 16-bit release delay in
 			// bytes 4-5.
@@ -1519,21 +1515,20 @@ namespace BELVINOR
 		{
 			// Scales a 1..64 speed to 1..max_speed. For example, v = 32 with max 1000 gives 500.
 			// The result is clamped, so 0 or negative gives 1 and v above 64 gives max_speed.
-			int num = (int)((float)v * (float)max_speed / 64f);
-			if (num <= 0)
+			int speed = (int)((float)v * max_speed / 64f);
+			if (speed <= 0)
 			{
-				num = 1;
+				speed = 1;
 			}
-			if (num > max_speed)
+			if (speed > max_speed)
 			{
-				num = max_speed;
+				speed = max_speed;
 			}
-			return num;
+			return speed;
 		}
 
 		public bool send_inboard_mode(int mode)
 		{
-			byte ff = 61;
 			byte[] data = new byte[7]
 			{
 				(byte)mode,
@@ -1542,14 +1537,13 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				ff
+				CMD.INBORAD_MODE
 			};
 			return SendData(data);
 		}
 
 		public bool send_inboard_reset()
 		{
-			byte ff = 62;
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1558,14 +1552,13 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				ff
+				CMD.INBORAD_RESET
 			};
 			return SendData(data);
 		}
 
 		public bool read_railwidth()
 		{
-			byte ff = 237;
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1574,14 +1567,13 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				ff
+				237
 			};
 			return SendData(data);
 		}
 
 		public bool send_security_data(int data)
 		{
-			byte ff = 112;
 			byte[] array = new byte[7]
 			{
 				0,
@@ -1590,7 +1582,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				ff
+				112
 			};
 			array[0] = (byte)(data & 0xFF);
 			array[1] = (byte)((data >> 8) & 0xFF);
@@ -1601,7 +1593,6 @@ namespace BELVINOR
 
 		public bool read_security_data()
 		{
-			byte ff = 240;
 			byte[] data = new byte[7]
 			{
 				0,
@@ -1610,7 +1601,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				ff
+				240
 			};
 			return SendData(data);
 		}
@@ -1637,7 +1628,6 @@ namespace BELVINOR
 
 		public bool sendIxnoVia_ask_ismount()
 		{
-			byte ff = 225;
 			byte[] data = new byte[7]
 			{
 				1,
@@ -1646,7 +1636,7 @@ namespace BELVINOR
 				0,
 				0,
 				0,
-				ff
+				CMD.OEM_IXNOVIA_CMD0
 			};
 			return SendData(data);
 		}
@@ -1744,9 +1734,9 @@ namespace BELVINOR
 				byte[] data = new byte[6];
 				switch (array[6])
 				{
-				case 128:
+				case CMD.READVERSION:
 				{
-					data[0] = 128;
+					data[0] = RTN.READVERSION;
 					data[1] = 21;
 					data[2] = 1;
 					data[3] = 25;
@@ -1760,110 +1750,110 @@ namespace BELVINOR
 					}
 					break;
 				}
-				case 127:
+				case CMD.RESET:
 				{
 					// The reset sub-code decides what is cleared: 0 and 2 zero X, Y and every Z/A;
 					// 1 zeroes only Z/A. Any other code gets no reply.
-					int num2 = array[5];
+					int sub = array[5];
 					new Thread(thd_reset_xyza)
 					{
 						IsBackground = true
-					}.Start(num2);
+					}.Start(sub);
 					break;
 				}
-				case 16:
+				case CMD.MAXXY:
 					// Inverse of the packing in sendxyCoordinate: byte 4's high nibble is X bits
 					// 16-19 and its low nibble is Y bits 16-19.
 					max_x = (array[0] | (array[1] << 8) | ((array[4] & 0xF0) << 12));
 					max_y = (array[2] | (array[3] << 8) | ((array[4] & 0xF) << 16));
 					break;
-				case 17:
+				case CMD.MAXZ:
 					max_z = (array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24));
 					break;
-				case 96:
+				case CMD.COORDINATEXY:
 				{
-					coordinate_obj coordinate_obj = default(coordinate_obj);
-					coordinate_obj.mode = 0;
-					coordinate_obj.x = (array[0] | (array[1] << 8) | ((array[4] & 0xF0) << 12));
-					coordinate_obj.y = (array[2] | (array[3] << 8) | ((array[4] & 0xF) << 16));
-					coordinate_obj.speed = array[5];
+					coordinate_obj target = default(coordinate_obj);
+					target.mode = 0;
+					target.x = (array[0] | (array[1] << 8) | ((array[4] & 0xF0) << 12));
+					target.y = (array[2] | (array[3] << 8) | ((array[4] & 0xF) << 16));
+					target.speed = array[5];
 					new Thread(thd_coordinate_xyza)
 					{
 						IsBackground = true
-					}.Start(coordinate_obj);
+					}.Start(target);
 					break;
 				}
-				case 98:
+				case CMD.COORDINATEZ:
 				{
-					coordinate_obj coordinate_obj2 = default(coordinate_obj);
-					coordinate_obj2.mode = 1;
-					coordinate_obj2.zno = array[4];
-					coordinate_obj2.z = (array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24));
-					coordinate_obj2.speed = array[5];
+					coordinate_obj target = default(coordinate_obj);
+					target.mode = 1;
+					target.zno = array[4];
+					target.z = (array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24));
+					target.speed = array[5];
 					new Thread(thd_coordinate_xyza)
 					{
 						IsBackground = true
-					}.Start(coordinate_obj2);
+					}.Start(target);
 					break;
 				}
-				case 22:
+				case CMD.COORDINATEA:
 				{
-					coordinate_obj coordinate_obj3 = default(coordinate_obj);
-					coordinate_obj3.mode = 2;
-					coordinate_obj3.zno = array[4];
-					coordinate_obj3.a = (array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24));
-					coordinate_obj3.speed = array[5];
+					coordinate_obj target = default(coordinate_obj);
+					target.mode = 2;
+					target.zno = array[4];
+					target.a = (array[0] | (array[1] << 8) | (array[2] << 16) | (array[3] << 24));
+					target.speed = array[5];
 					new Thread(thd_coordinate_xyza)
 					{
 						IsBackground = true
-					}.Start(coordinate_obj3);
+					}.Start(target);
 					break;
 				}
-				case 24:
+				case CMD.SPEEDXY:
 				{
-					constant_obj constant_obj = default(constant_obj);
-					constant_obj.mode = 0;
-					constant_obj.x_dir = ((array[2] != byte.MaxValue) ? array[2] : (-1));
-					constant_obj.y_dir = ((array[3] != byte.MaxValue) ? array[3] : (-1));
-					constant_obj.speed = array[5];
+					constant_obj jog = default(constant_obj);
+					jog.mode = 0;
+					jog.x_dir = ((array[2] != byte.MaxValue) ? array[2] : (-1));
+					jog.y_dir = ((array[3] != byte.MaxValue) ? array[3] : (-1));
+					jog.speed = array[5];
 					new Thread(thd_constant_xyza)
 					{
 						IsBackground = true
-					}.Start(constant_obj);
+					}.Start(jog);
 					break;
 				}
-				case 25:
+				case CMD.SPEEDZ:
 				{
-					constant_obj constant_obj2 = default(constant_obj);
-					constant_obj2.mode = 1;
-					constant_obj2.zno = array[4];
-					constant_obj2.z_dir = ((array[3] != byte.MaxValue) ? array[3] : (-1));
-					constant_obj2.speed = array[5];
+					constant_obj jog = default(constant_obj);
+					jog.mode = 1;
+					jog.zno = array[4];
+					jog.z_dir = ((array[3] != byte.MaxValue) ? array[3] : (-1));
+					jog.speed = array[5];
 					// z_state records the sign of the current Z (1, -1 or 0). Generation 0 uses it
 					// to keep a constant-speed Z move on the same side of zero.
-					constant_obj2.z_state = ((m_z[constant_obj2.zno] != 0) ? ((m_z[constant_obj2.zno] <= 0) ? (-1) : 1) : 0);
+					jog.z_state = ((m_z[jog.zno] != 0) ? ((m_z[jog.zno] <= 0) ? (-1) : 1) : 0);
 					new Thread(thd_constant_xyza)
 					{
 						IsBackground = true
-					}.Start(constant_obj2);
+					}.Start(jog);
 					break;
 				}
-				case 26:
+				case CMD.SPEEDA:
 				{
-					constant_obj constant_obj3 = default(constant_obj);
-					constant_obj3.mode = 2;
-					constant_obj3.zno = array[4];
-					constant_obj3.a_dir = ((array[3] != byte.MaxValue) ? array[3] : (-1));
-					constant_obj3.speed = array[5];
+					constant_obj jog = default(constant_obj);
+					jog.mode = 2;
+					jog.zno = array[4];
+					jog.a_dir = ((array[3] != byte.MaxValue) ? array[3] : (-1));
+					jog.speed = array[5];
 					new Thread(thd_constant_xyza)
 					{
 						IsBackground = true
-					}.Start(constant_obj3);
+					}.Start(jog);
 					break;
 				}
 				// Command 31 stops every running constant-speed simulation, since they all share
 				// one flag.
-				case 31:
+				case CMD.STOP:
 					is_run_constant_xyza = false;
 					break;
 				}
@@ -1872,12 +1862,12 @@ namespace BELVINOR
 
 		private void thd_reset_xyza(object o)
 		{
-			int num = (int)o;
+			int sub = (int)o;
 			byte[] array = new byte[6];
-			if (num == 0)
+			if (sub == CMD.RESET_PARA_ALL)
 			{
 				Thread.Sleep(5);
-				array[0] = 127;
+				array[0] = RTN.RESETOK;
 				array[1] = 0;
 				m_x = 0;
 				m_y = 0;
@@ -1891,10 +1881,10 @@ namespace BELVINOR
 					DataReceived(this, array, mCno, mFn);
 				}
 			}
-			else if (num == 2)
+			else if (sub == CMD.RESET_PARA_XY)
 			{
 				Thread.Sleep(5);
-				array[0] = 127;
+				array[0] = RTN.RESETOK;
 				array[1] = 2;
 				m_x = 0;
 				m_y = 0;
@@ -1908,10 +1898,10 @@ namespace BELVINOR
 					DataReceived(this, array, mCno, mFn);
 				}
 			}
-			else if (num == 1)
+			else if (sub == CMD.RESET_PARA_ZA)
 			{
 				Thread.Sleep(5);
-				array[0] = 127;
+				array[0] = RTN.RESETOK;
 				array[1] = 1;
 				for (int k = 0; k < 8; k++)
 				{
@@ -1927,33 +1917,33 @@ namespace BELVINOR
 
 		private void thd_coordinate_xyza(object o)
 		{
-			coordinate_obj coordinate_obj = (coordinate_obj)o;
+			coordinate_obj target = (coordinate_obj)o;
 			byte[] array = new byte[6];
-			switch (coordinate_obj.mode)
+			switch (target.mode)
 			{
 			case 0:
 				// The simulated move time is the encoded speed byte halved, in milliseconds. Byte
 				// 1 (fastest) gives 0 ms and byte 64 gives 32 ms.
-				Thread.Sleep(coordinate_obj.speed / 2);
-				if (coordinate_obj.x < 0)
+				Thread.Sleep(target.speed / 2);
+				if (target.x < 0)
 				{
-					coordinate_obj.x = 0;
+					target.x = 0;
 				}
-				if (coordinate_obj.x > max_x)
+				if (target.x > max_x)
 				{
-					coordinate_obj.x = max_x;
+					target.x = max_x;
 				}
-				if (coordinate_obj.y < 0)
+				if (target.y < 0)
 				{
-					coordinate_obj.y = 0;
+					target.y = 0;
 				}
-				if (coordinate_obj.y > max_y)
+				if (target.y > max_y)
 				{
-					coordinate_obj.y = max_y;
+					target.y = max_y;
 				}
-				m_x = coordinate_obj.x;
-				m_y = coordinate_obj.y;
-				array[0] = 96;
+				m_x = target.x;
+				m_y = target.y;
+				array[0] = RTN.COORDINATEXY;
 				array[2] = (byte)(m_x & 0xFF);
 				array[3] = (byte)((m_x >> 8) & 0xFF);
 				array[4] = (byte)(m_y & 0xFF);
@@ -1967,62 +1957,62 @@ namespace BELVINOR
 				}
 				break;
 			case 1:
-				Thread.Sleep(coordinate_obj.speed / 2);
+				Thread.Sleep(target.speed / 2);
 				// Generation 0 clamps Z to ±max_z. Generation 2 allows only -max_z..0, matching
 				// the negated Z that the gen2 sender sends.
 				if (HW.mSmtGenerationNo == 0)
 				{
-					if (coordinate_obj.z > max_z)
+					if (target.z > max_z)
 					{
-						coordinate_obj.z = max_z;
+						target.z = max_z;
 					}
-					else if (coordinate_obj.z < -max_z)
+					else if (target.z < -max_z)
 					{
-						coordinate_obj.z = -max_z;
+						target.z = -max_z;
 					}
 				}
 				else if (HW.mSmtGenerationNo == 2)
 				{
-					if (coordinate_obj.z < -max_z)
+					if (target.z < -max_z)
 					{
-						coordinate_obj.z = -max_z;
+						target.z = -max_z;
 					}
-					else if (coordinate_obj.z > 0)
+					else if (target.z > 0)
 					{
-						coordinate_obj.z = 0;
+						target.z = 0;
 					}
 				}
-				m_z[coordinate_obj.zno] = coordinate_obj.z;
-				array[0] = 98;
-				array[2] = (byte)(m_z[coordinate_obj.zno] & 0xFF);
-				array[3] = (byte)((m_z[coordinate_obj.zno] >> 8) & 0xFF);
-				array[4] = (byte)((m_z[coordinate_obj.zno] >> 16) & 0xFF);
-				array[5] = (byte)((m_z[coordinate_obj.zno] >> 24) & 0xFF);
-				array[1] = (byte)coordinate_obj.zno;
+				m_z[target.zno] = target.z;
+				array[0] = RTN.COORDINATEZ;
+				array[2] = (byte)(m_z[target.zno] & 0xFF);
+				array[3] = (byte)((m_z[target.zno] >> 8) & 0xFF);
+				array[4] = (byte)((m_z[target.zno] >> 16) & 0xFF);
+				array[5] = (byte)((m_z[target.zno] >> 24) & 0xFF);
+				array[1] = (byte)target.zno;
 				if (DataReceived != null)
 				{
 					DataReceived(this, array, mCno, mFn);
 				}
 				break;
 			case 2:
-				Thread.Sleep(coordinate_obj.speed / 2);
+				Thread.Sleep(target.speed / 2);
 				// A is folded back by one 25600 step, so 26000 becomes 400. Only one fold is
 				// applied, so 60000 becomes 34400.
-				if (coordinate_obj.a >= 25600)
+				if (target.a >= 25600)
 				{
-					coordinate_obj.a -= 25600;
+					target.a -= 25600;
 				}
-				else if (coordinate_obj.a <= -25600)
+				else if (target.a <= -25600)
 				{
-					coordinate_obj.a += 25600;
+					target.a += 25600;
 				}
-				m_a[coordinate_obj.zno] = coordinate_obj.a;
-				array[0] = 22;
-				array[2] = (byte)(m_a[coordinate_obj.zno] & 0xFF);
-				array[3] = (byte)((m_a[coordinate_obj.zno] >> 8) & 0xFF);
-				array[4] = (byte)((m_a[coordinate_obj.zno] >> 16) & 0xFF);
-				array[5] = (byte)((m_a[coordinate_obj.zno] >> 24) & 0xFF);
-				array[1] = (byte)coordinate_obj.zno;
+				m_a[target.zno] = target.a;
+				array[0] = RTN.COORDINATEA;
+				array[2] = (byte)(m_a[target.zno] & 0xFF);
+				array[3] = (byte)((m_a[target.zno] >> 8) & 0xFF);
+				array[4] = (byte)((m_a[target.zno] >> 16) & 0xFF);
+				array[5] = (byte)((m_a[target.zno] >> 24) & 0xFF);
+				array[1] = (byte)target.zno;
 				if (DataReceived != null)
 				{
 					DataReceived(this, array, mCno, mFn);
@@ -2033,39 +2023,39 @@ namespace BELVINOR
 
 		private void thd_constant_xyza(object o)
 		{
-			constant_obj constant_obj = (constant_obj)o;
+			constant_obj jog = (constant_obj)o;
 			byte[] array = new byte[6];
 			// Every jog thread sets the shared flag. Starting a second jog while one runs leaves
 			// both running until command 31.
 			is_run_constant_xyza = true;
 			while (is_run_constant_xyza)
 			{
-				switch (constant_obj.mode)
+				switch (jog.mode)
 				{
 				case 0:
 				{
 					// Each tick moves X and Y by 100 per unit direction, clamped to 0..max.
-					int num5 = m_x + constant_obj.x_dir * 100;
-					int num6 = m_y + constant_obj.y_dir * 100;
-					if (num5 < 0)
+					int x = m_x + jog.x_dir * 100;
+					int y = m_y + jog.y_dir * 100;
+					if (x < 0)
 					{
-						num5 = 0;
+						x = 0;
 					}
-					if (num5 > max_x)
+					if (x > max_x)
 					{
-						num5 = max_x;
+						x = max_x;
 					}
-					if (num6 < 0)
+					if (y < 0)
 					{
-						num6 = 0;
+						y = 0;
 					}
-					if (num6 > max_y)
+					if (y > max_y)
 					{
-						num6 = max_y;
+						y = max_y;
 					}
-					m_x = num5;
-					m_y = num6;
-					array[0] = 96;
+					m_x = x;
+					m_y = y;
+					array[0] = RTN.COORDINATEXY;
 					array[2] = (byte)(m_x & 0xFF);
 					array[3] = (byte)((m_x >> 8) & 0xFF);
 					array[4] = (byte)(m_y & 0xFF);
@@ -2081,47 +2071,47 @@ namespace BELVINOR
 				{
 					// Each tick moves Z by 50. In generation 0 the move may approach zero from
 					// either side but not cross it.
-					int num = m_z[constant_obj.zno] + constant_obj.z_dir * 50;
+					int z = m_z[jog.zno] + jog.z_dir * 50;
 					if (HW.mSmtGenerationNo == 0)
 					{
-						if (constant_obj.z_state > 0)
+						if (jog.z_state > 0)
 						{
-							if (num < 0)
+							if (z < 0)
 							{
-								num = 0;
+								z = 0;
 							}
 						}
-						else if (constant_obj.z_state < 0 && num > 0)
+						else if (jog.z_state < 0 && z > 0)
 						{
-							num = 0;
+							z = 0;
 						}
-						if (num > max_z)
+						if (z > max_z)
 						{
-							num = max_z;
+							z = max_z;
 						}
-						else if (num < -max_z)
+						else if (z < -max_z)
 						{
-							num = -max_z;
+							z = -max_z;
 						}
 					}
 					else if (HW.mSmtGenerationNo == 2)
 					{
-						if (num > 0)
+						if (z > 0)
 						{
-							num = 0;
+							z = 0;
 						}
-						else if (num < -max_z)
+						else if (z < -max_z)
 						{
-							num = -max_z;
+							z = -max_z;
 						}
 					}
-					m_z[constant_obj.zno] = num;
-					array[0] = 98;
-					array[2] = (byte)(m_z[constant_obj.zno] & 0xFF);
-					array[3] = (byte)((m_z[constant_obj.zno] >> 8) & 0xFF);
-					array[4] = (byte)((m_z[constant_obj.zno] >> 16) & 0xFF);
-					array[5] = (byte)((m_z[constant_obj.zno] >> 24) & 0xFF);
-					array[1] = (byte)constant_obj.zno;
+					m_z[jog.zno] = z;
+					array[0] = RTN.COORDINATEZ;
+					array[2] = (byte)(m_z[jog.zno] & 0xFF);
+					array[3] = (byte)((m_z[jog.zno] >> 8) & 0xFF);
+					array[4] = (byte)((m_z[jog.zno] >> 16) & 0xFF);
+					array[5] = (byte)((m_z[jog.zno] >> 24) & 0xFF);
+					array[1] = (byte)jog.zno;
 					if (DataReceived != null)
 					{
 						DataReceived(this, array, mCno, mFn);
@@ -2130,22 +2120,22 @@ namespace BELVINOR
 				}
 				case 2:
 				{
-					int num2 = m_a[constant_obj.zno] + constant_obj.a_dir * 50;
-					if (num2 >= 25600)
+					int a = m_a[jog.zno] + jog.a_dir * 50;
+					if (a >= 25600)
 					{
-						num2 -= 25600;
+						a -= 25600;
 					}
-					else if (num2 <= -25600)
+					else if (a <= -25600)
 					{
-						num2 += 25600;
+						a += 25600;
 					}
-					m_a[constant_obj.zno] = num2;
-					array[0] = 22;
-					array[2] = (byte)(m_a[constant_obj.zno] & 0xFF);
-					array[3] = (byte)((m_a[constant_obj.zno] >> 8) & 0xFF);
-					array[4] = (byte)((m_a[constant_obj.zno] >> 16) & 0xFF);
-					array[5] = (byte)((m_a[constant_obj.zno] >> 24) & 0xFF);
-					array[1] = (byte)constant_obj.zno;
+					m_a[jog.zno] = a;
+					array[0] = RTN.COORDINATEA;
+					array[2] = (byte)(m_a[jog.zno] & 0xFF);
+					array[3] = (byte)((m_a[jog.zno] >> 8) & 0xFF);
+					array[4] = (byte)((m_a[jog.zno] >> 16) & 0xFF);
+					array[5] = (byte)((m_a[jog.zno] >> 24) & 0xFF);
+					array[1] = (byte)jog.zno;
 					if (DataReceived != null)
 					{
 						DataReceived(this, array, mCno, mFn);
@@ -2159,7 +2149,7 @@ namespace BELVINOR
 				}
 				// The tick period is 10 ms per encoded speed unit, so byte 1 ticks every 10 ms and
 				// byte 64 every 640 ms.
-				Thread.Sleep(10 * constant_obj.speed);
+				Thread.Sleep(10 * jog.speed);
 			}
 		}
 	}
