@@ -9,7 +9,7 @@ namespace Jalnovex.Library.Logging
 	/// transfers the messages from the buffer to the monitor.  This approach is 
 	/// smoothes over failures in remoting.
 	/// </summary>
-	public partial class ClientLogSink : SpoolingLogSink
+	public class ClientLogSink : SpoolingLogSink
 	{
 		#region Constructors
 
