@@ -295,7 +295,7 @@ namespace Jalnovex.Value
                 // A trailing "?" shows the list was cut short. For 10 elements with a cap of 4,
                 // the text is four values followed by "?".
                 if (length != localVals.Length)
-                    sb.Append("?");
+                    sb.Append(TruncatedCharacter);
                 xml.WriteElementString(type, sb.ToString());
             }
         }
