@@ -651,14 +651,10 @@ namespace EVDANO
             QnCommon.mUseBCT = false;
             QnCommon.bActiveRead = false;
             QnCommon.uv = new DateTime(2017, 6, 1, 0, 0, 0);
-            QnCommon.BoardStateEn[] inBoardState = new QnCommon.BoardStateEn[2];
-            QnCommon.mInBoardState = inBoardState;
-            QnCommon.BoardStateEn[] outBoardState = new QnCommon.BoardStateEn[2];
-            QnCommon.mOutBoardState = outBoardState;
-            bool[] shapeOpen = new bool[2];
-            QnCommon.mIsShapeOpen = shapeOpen;
-            bool[] feederGoodbye = new bool[2];
-            QnCommon.mIsFeederGoodbye = feederGoodbye;
+            QnCommon.mInBoardState = new QnCommon.BoardStateEn[2];
+            QnCommon.mOutBoardState = new QnCommon.BoardStateEn[2];
+            QnCommon.mIsShapeOpen = new bool[2];
+            QnCommon.mIsFeederGoodbye = new bool[2];
             // Starts at -1 rather than 0, so an unset value can be told apart from 0.
             QnCommon.mIsIxnoViaMount = -1;
             QnCommon.mSecurityData = 0;
