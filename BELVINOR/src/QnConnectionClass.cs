@@ -225,7 +225,7 @@ namespace BELVINOR
 			return mPortName;
 		}
 
-		public bool Open(string port, int para)
+		public bool Open(string port, int baudrate)
 		{
 			if (port == null)
 			{
@@ -238,9 +238,9 @@ namespace BELVINOR
 			}
 			try
 			{
-				// Fixed 8N1 framing; para is the baud rate. Any failure while opening returns
+				// Fixed 8N1 framing at the given baud rate. Any failure while opening returns
 				// false.
-				mDev = new SerialPort(port, para, Parity.None, 8, StopBits.One);
+				mDev = new SerialPort(port, baudrate, Parity.None, 8, StopBits.One);
 				mDev.ReadBufferSize = 8192;
 				mDev.DataReceived += Com_DataReceived;
 				mDev.ErrorReceived += Com_ErrorReceived;
